@@ -1,0 +1,86 @@
+namespace fc.Admin{
+	using System;
+	using System.Web;
+	using System.Web.SessionState;
+	using System.Web.UI;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+	using AspWebControl;
+	using WebControlForLcy;
+	using System.IO;
+	using System.Text;
+	/// <summary>
+	/// AddNoHtml 的摘要说明。
+	/// </summary>
+	public class AddNoHtml : System.Web.UI.Page
+	{
+        protected WebControlForLcy.ConfirmLinkButton ConfirmLinkButton1;
+		protected System.Web.UI.HtmlControls.HtmlInputText Title;
+		protected System.Web.UI.HtmlControls.HtmlTextArea Content;
+		protected string q="";
+		protected System.Web.UI.WebControls.Label Info;
+		
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			
+			q=Request.QueryString["Title"];
+            if (!IsPostBack)
+                Bind();
+
+		}
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+            this.ConfirmLinkButton1.Click += new System.EventHandler(this.ConfirmLinkButton1_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+
+		private string MapPagePath(string name)
+		{
+			string basePath=Path.GetFullPath(this.Page.Request.PhysicalApplicationPath);
+			if(!basePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+				basePath+=Path.DirectorySeparatorChar;
+			string fullPath=Path.GetFullPath(basePath+name);
+			if(!fullPath.StartsWith(basePath,StringComparison.OrdinalIgnoreCase))
+				throw new HttpException(400,"Bad Request");
+			return fullPath;
+		}
+
+		public void Bind()
+		{
+			string strPath=MapPagePath(q);				
+			StreamReader sr=new StreamReader(strPath,System.Text.Encoding.GetEncoding("GB2312"));
+			string strLine=sr.ReadToEnd();
+			Content.Value=strLine;
+			sr.Close();		
+		
+		}
+	
+		private void ConfirmLinkButton1_Click(object sender, System.EventArgs e)
+		{
+			string PhyUrl=this.Page.Request.PhysicalApplicationPath;
+			string strText=Server.HtmlDecode(Content.Value);
+			string strPath=MapPagePath(q);			
+			StreamWriter sw=new StreamWriter(strPath,false,System.Text.Encoding.GetEncoding("GB2312"));			
+			sw.Write(strText);
+			sw.Close();
+			Response.Write("<script>alert('操作成功')</script>");
+			Bind();
+		}
+	}
+}

@@ -1,0 +1,63 @@
+namespace GaltaVia.UserControls
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	///		HomeCom 的摘要说明。
+	/// </summary>
+	public class HomeCom : System.Web.UI.UserControl
+	{
+        protected System.Web.UI.WebControls.DataList DataList1;
+		protected DataBase obj=new DataBase();
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if (!this.IsPostBack)
+				BindData();
+		}
+		#region Web 窗体设计器生成的代码
+		protected override void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+				
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器 
+		///		修改此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+		public void BindData()
+		{
+
+			string strsql="SELECT  top 4 * FROM UserMain where HyType=3 and IsVip=1 order by logintime desc,id desc";
+			DataList1.DataSource=obj.GetDataSet(strsql,"a");
+			DataList1.DataBind();
+		}
+		public string GetJingYing(string JingYing)
+		{
+			string jy="";
+			JingYing=Tool.GetStringFormat(JingYing,45);
+			jy=JingYing;
+			return jy;
+		}
+		public string Getlink(string ZjName)
+		{
+			string rel="";
+			ZjName=Tool.GetStringFormat(ZjName,11);
+			rel=ZjName;
+			return rel;
+		}
+	}
+}

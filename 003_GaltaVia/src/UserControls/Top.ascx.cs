@@ -1,0 +1,51 @@
+namespace GaltaVia.UserControls
+{
+	using System;
+	using System.Web;
+	using System.Web.UI.WebControls;
+	using System.Web.UI.HtmlControls;
+
+	/// <summary>
+	
+	///	Top 的摘要说明。
+	/// </summary>
+	public class Top : System.Web.UI.UserControl
+	{
+
+		#region Web 窗体设计器生成的代码
+
+		/// <summary>
+		/// Nothing is done on load. This control has no data logic of its own.
+		/// </summary>
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			
+		}
+ 
+
+ 
+
+		/// <summary>
+		/// 设计器支持所需的方法 - 请不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		protected override void OnInit(EventArgs e)
+		{
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+	}
+}
