@@ -8,7 +8,7 @@ namespace fc.Admin{
 	using System.Web.UI.HtmlControls;
 	using AspWebControl;
 	using WebControlForLcy;
-	using fc;
+	using GaltaVia;
 	using System.Data.OleDb;
 
 	/// <summary>

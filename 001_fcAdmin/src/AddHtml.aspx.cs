@@ -1,5 +1,6 @@
 namespace fc.Admin{
 	using System;
+	using GaltaVia;
 	using System.Web;
 	using System.Web.SessionState;
 	using System.Web.UI;

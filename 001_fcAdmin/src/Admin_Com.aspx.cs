@@ -1,5 +1,6 @@
 namespace fc.Admin{
 	using System;
+	using GaltaVia;
 	using System.Data;
 	using System.Web;
 	using System.Web.SessionState;

@@ -7,7 +7,7 @@ namespace fc.Admin{
 	using System.Web.UI.WebControls;
 	using System.Web.UI.HtmlControls;
 	using WebControlForLcy;
-	using fc;
+	using GaltaVia;
 	using System.Data.OleDb;
 
 	/// <summary>

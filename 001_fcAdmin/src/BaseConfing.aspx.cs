@@ -5,7 +5,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using FrameClass;
+using GaltaVia;
 namespace fc.Admin
 {
 	public class BaseConfing : System.Web.UI.Page

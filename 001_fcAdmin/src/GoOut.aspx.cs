@@ -1,5 +1,5 @@
 using System;
-using FrameClass;
+using GaltaVia;
 namespace FC.Admin
 {
 	public class GoOut : System.Web.UI.Page

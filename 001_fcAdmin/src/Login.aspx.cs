@@ -4,7 +4,7 @@ using System.Web.SessionState;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
-using FrameClass;
+using GaltaVia;
 namespace fc.Admin
 {
 	public class Login : System.Web.UI.Page

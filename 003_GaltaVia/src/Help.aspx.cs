@@ -19,7 +19,7 @@ namespace GaltaVia
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			p = Request.ApplicationPath + "Xml\\help.config";
+			p = Request.PhysicalApplicationPath + "Xml\\help.config";
 			if(!IsPostBack)
 			{
 				Bind();

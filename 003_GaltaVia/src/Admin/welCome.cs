@@ -57,7 +57,7 @@ namespace GaltaVia.Admin
 
 		private void OkButton_Click(object sender, System.EventArgs e)
 		{
-			string path=HttpContext.Current.Request.PhysicalApplicationPath+"xml\\welcome.xml" ;
+			string path=HttpContext.Current.Request.PhysicalApplicationPath+"Xml\\WelCome.xml" ;
 			
 			DataSet ds=new DataSet();
 			ds.ReadXml(path);

@@ -7,14 +7,14 @@ using System.Web;
 namespace GaltaVia
 {
 	/// <summary>
-	/// CUserKey 的摘要说明。
+	/// Security 的摘要说明。
 	/// </summary>
-	public class CUserKey
+	public class Security
 	{
 		private string _QueryStringKey="QKEY0000";
 		private string _PassWordKey="PKEY0000"; 
 
-		public CUserKey()
+		public Security()
 		{
 		}
 
