@@ -17,7 +17,7 @@ public sealed class Site : IDisposable
 	public Site()
 	{
 		string repo = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
-		Run("dotnet", "build 003_GaltaVia/GaltaVia.csproj -nologo -v q", repo);
+		Run("flock", "/tmp/galtavia-build.lock dotnet build 003_GaltaVia/GaltaVia.csproj -nologo -v q", repo);
 		Root = Path.Combine(Path.GetTempPath(), "galtavia-" + Guid.NewGuid().ToString("N"));
 		foreach (string dir in new[] { "003_GaltaVia/src", "001_fcAdmin/src" })
 			Copy(Path.Combine(repo, dir), Path.Combine(Root, dir));
