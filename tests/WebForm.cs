@@ -18,10 +18,12 @@ public sealed class WebForm
 		http = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = true });
 	}
 
-	public string Get(string path)
+	// Opens a page; referer, when given, is sent as the Referer (some pages read it).
+	public string Get(string path, string referer = null)
 	{
-		Url = site + path;
-		var r = http.GetAsync(Url).Result;
+		var req = new HttpRequestMessage(HttpMethod.Get, site + path);
+		if (referer != null) req.Headers.Referrer = new Uri(site + referer);
+		var r = http.SendAsync(req).Result;
 		Url = r.RequestMessage.RequestUri.ToString();
 		return Html = r.Content.ReadAsStringAsync().Result;
 	}
