@@ -11,7 +11,7 @@ namespace GaltaVia
 	/// <summary>
 	///		Link 的摘要说明。
 	/// </summary>
-	public class Link : System.Web.UI.Page
+	public class Link : System.Web.UI.UserControl
 	{
 		protected System.Web.UI.WebControls.DataList DataList1;
 		protected DataBase obj =new DataBase();

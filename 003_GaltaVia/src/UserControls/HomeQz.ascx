@@ -1,0 +1,12 @@
+<%@ Control Language="c#" AutoEventWireup="false" Inherits="GaltaVia.UserControls.HomeQz" %>
+<table width="100%" border="0" cellpadding="2">
+	<tr><td><b>最新求租</b></td><td align="right"><a href="HouseList3.aspx">更多</a></td></tr>
+</table>
+<asp:DataList id="DataList1" runat="server" Width="100%">
+	<ItemTemplate>
+		[<%# HttpUtility.HtmlEncode(Convert.ToString(DataBinder.Eval(Container.DataItem,"ShiName"))) %>]
+		<%# Getlink(Convert.ToString(DataBinder.Eval(Container.DataItem,"Address")),Convert.ToString(DataBinder.Eval(Container.DataItem,"InfoID"))) %>
+		<%# DataBinder.Eval(Container.DataItem,"Price") %>元/月
+		<%# DataBinder.Eval(Container.DataItem,"AddTime","{0:yyyy-MM-dd}") %>
+	</ItemTemplate>
+</asp:DataList>
