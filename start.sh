@@ -26,6 +26,7 @@ error_log $RUN/nginx-error.log;
 events { worker_connections 256; }
 http {
 	access_log off;
+	charset utf-8;
 	client_max_body_size 20m;
 	client_body_temp_path $RUN/body;
 	fastcgi_temp_path $RUN/fastcgi;
@@ -35,6 +36,10 @@ http {
 	server {
 		listen 127.0.0.1:$PORT;
 		root $SITE;
+		location ~ /CalendarResource/(.+)\$ {
+			include /etc/nginx/mime.types;
+			alias $ROOT/002_AspWebControl/CalendarResource/\$1;
+		}
 		location / {
 			include /etc/nginx/fastcgi_params;
 			fastcgi_param PATH_INFO "";
@@ -46,7 +51,7 @@ http {
 CONF
 
 rm -f "$RUN/fcgi.sock"
-MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE/,/fcAdmin:$FC/" "/socket=unix:$RUN/fcgi.sock" > "$RUN/mono.log" 2>&1 &
+MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE/,/fcAdmin:$FC/,/Calendar:$ROOT/002_AspWebControl/example/" "/socket=unix:$RUN/fcgi.sock" > "$RUN/mono.log" 2>&1 &
 MONO_PID=$!
 for i in $(seq 100); do [ -S "$RUN/fcgi.sock" ] && break; sleep 0.1; done
 chmod 777 "$RUN/fcgi.sock" 2>/dev/null || true
@@ -57,4 +62,5 @@ trap 'kill $NGINX_PID $MONO_PID 2>/dev/null; wait 2>/dev/null' EXIT INT TERM
 echo "GaltaVia:        http://127.0.0.1:$PORT/index.aspx"
 echo "Site admin:      http://127.0.0.1:$PORT/Admin/Login.aspx"
 echo "Second admin:    http://127.0.0.1:$PORT/fcAdmin/Login.aspx"
+echo "Picker example:  http://127.0.0.1:$PORT/Calendar/Default.aspx"
 wait $MONO_PID

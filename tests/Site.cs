@@ -19,7 +19,7 @@ public sealed class Site : IDisposable
 		string repo = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
 		Run("flock", "/tmp/galtavia-build.lock dotnet build 003_GaltaVia/GaltaVia.csproj -nologo -v q", repo);
 		Root = Path.Combine(Path.GetTempPath(), "galtavia-" + Guid.NewGuid().ToString("N"));
-		foreach (string dir in new[] { "003_GaltaVia/src", "001_fcAdmin/src" })
+		foreach (string dir in new[] { "003_GaltaVia/src", "001_fcAdmin/src", "002_AspWebControl/CalendarResource", "002_AspWebControl/example" })
 			Copy(Path.Combine(repo, dir), Path.Combine(Root, dir));
 		File.Copy(Path.Combine(repo, "003_GaltaVia/schema.sql"), Path.Combine(Root, "003_GaltaVia/schema.sql"));
 		File.Copy(Path.Combine(repo, "start.sh"), Path.Combine(Root, "start.sh"));
