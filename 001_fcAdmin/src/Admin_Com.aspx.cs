@@ -51,6 +51,7 @@ namespace fc.Admin{
 		private void InitializeComponent()
 		{    
 			this.DataGrid1.ItemCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_ItemCommand);
+			this.AspNetPager1.PageChanged += new WebControlForLcy.PageChangedEventHandler(this.AspNetPager1_PageChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion
@@ -100,18 +101,18 @@ namespace fc.Admin{
 		{
 			string url="";
 			if(HyType=="1")
-				url="UserAdminMore.aspx?UserId="+UserId;
+				url="../Admin/UserAdminMore.aspx?UserId="+UserId;
 			else
-				url="Admin_User_more.aspx?UserId="+UserId;
+				url="../Admin/Admin_User_more.aspx?UserId="+UserId;
 			return url;
 		}
 		public string GetType(string UserId,string HyType)
 		{
 			string url="";
 			if(HyType=="1")
-				url="Admin_Info_List.aspx?UserId="+UserId;
+				url="../Admin/Admin_Info_List.aspx?UserId="+UserId;
 			else
-				url="Admin_Zj_List.aspx?UserId="+UserId; 
+				url="../Admin/Admin_Zj_List.aspx?UserId="+UserId; 
 
 			return url;
 

@@ -75,12 +75,11 @@ namespace fc.Admin
 			SqlSen="UPDATE Config SET ComName='"+SqlText(ComName.Value)+"',Email='"+SqlText(Email.Value)+"',Homepage='"+SqlText(Homepage.Value)+"'"
 				+", ComSum="+Convert.ToInt32(ComSum.Value)+", UserSum="+Convert.ToInt32(UserSum.Value)+" where config='config'";
 			obj.SqlFunction(SqlSen);
-			string[] s=BLL.GetStyle();
-			Application["ComName"]=s[0];
-			Application["Email"]=s[1];
-			Application["Homepage"]=s[2];
-			Application["UserSum"]=s[3];
-			Application["ComSum"]=s[4];
+			Application["ComName"]=ComName.Value;
+			Application["Email"]=Email.Value;
+			Application["Homepage"]=Homepage.Value;
+			Application["UserSum"]=UserSum.Value;
+			Application["ComSum"]=ComSum.Value;
 			Response.Write(Tool.java_jump_page("操作成功!",this.Page.Request.RawUrl));
 		}
 	}

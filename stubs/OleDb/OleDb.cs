@@ -150,8 +150,22 @@ namespace System.Data.OleDb
 			inner = new SqliteDataAdapter(OleDbConnection.Translate(selectCommandText), connection.Inner);
 		}
 
-		public int Fill(DataSet dataSet, string srcTable) { return inner.Fill(dataSet, srcTable); }
-		public int Fill(DataSet dataSet, int startRecord, int maxRecords, string srcTable) { return inner.Fill(dataSet, startRecord, maxRecords, srcTable); }
+		public int Fill(DataSet dataSet, string srcTable) { return AsJet(dataSet, srcTable, inner.Fill(dataSet, srcTable)); }
+		public int Fill(DataSet dataSet, int startRecord, int maxRecords, string srcTable) { return AsJet(dataSet, srcTable, inner.Fill(dataSet, startRecord, maxRecords, srcTable)); }
+
+		// Jet's autonumber and long columns are Int32 (pages cast DataKeys with (int)); SQLite's are Int64.
+		static int AsJet(DataSet dataSet, string srcTable, int rows)
+		{
+			DataTable table = dataSet.Tables[srcTable], jet = table.Clone();
+			foreach (DataColumn column in jet.Columns)
+				if (column.DataType == typeof(long))
+					column.DataType = typeof(int);
+			foreach (DataRow row in table.Rows)
+				jet.ImportRow(row);
+			dataSet.Tables.Remove(table);
+			dataSet.Tables.Add(jet);
+			return rows;
+		}
 		public void Dispose() { inner.Dispose(); }
 	}
 }
