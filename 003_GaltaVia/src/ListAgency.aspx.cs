@@ -49,7 +49,7 @@ namespace GaltaVia
 		public void BindData()
 		{
 			string Sql="SELECT  * FROM UserMain where HyType=2 and IsVip=1 order by logintime desc,id desc";
-			DataList1.DataSource =  obj.GetDataSet(Sql,"a");
+			DataList1.DataSource =  obj.GetPageDataSet(Sql,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex,"a");
 			DataList1.DataBind();
 		}
 		public string GetJingYing(string JingYing)
@@ -75,7 +75,7 @@ namespace GaltaVia
 		{
 			string result="";
 			ZjName=Tool.GetStringFormat(ZjName,10);      
-			result="<a  href=ShowNews.aspx?Num="+Num+" target=_blank>"+ZjName+"</a>";
+			result="<a  href="+Num+".aspx target=_blank>"+ZjName+"</a>";
 			return result;
 		}
 	}

@@ -51,7 +51,7 @@ namespace GaltaVia
 		public void BindData()
 		{
 			string Sql="SELECT  * FROM UserMain where HyType=3 and IsVip=1 order by logintime desc,id desc";
-			DataList1.DataSource =obj.GetDataSet(Sql,"a");
+			DataList1.DataSource =obj.GetPageDataSet(Sql,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex,"a");
 			DataList1.DataBind();
 		}
 		private void AspNetPager1_PageChanged(object src ,WebControlForLcy.PageChangedEventArgs e)

@@ -23,8 +23,6 @@ namespace GaltaVia
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
-			if(!IsPostBack)
-			{
 				InfoTypeText=Request.QueryString["InfoType"];
 				switch(InfoTypeText)
 				{
@@ -41,7 +39,9 @@ namespace GaltaVia
 						InfoTypeText="总价(万元)";
 						break;
 				}
-				AspNetPager1.RecordCount=obj.RecordCount("SELECT count(InfoID) FROM BuyInfo where IsShow=1 and InfoType=1");
+			if(!IsPostBack)
+			{
+				AspNetPager1.RecordCount=obj.RecordCount("SELECT count(InfoID) FROM BuyInfo"+GetWhere());
 				BindData();
 			}
 		}
@@ -52,6 +52,7 @@ namespace GaltaVia
 			//
 			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
 			//
+			InitPage();
 			InitializeComponent();
 			base.OnInit(e);
 		}
@@ -72,8 +73,15 @@ namespace GaltaVia
 		}
 		public void BindData()
 		{ 
+			string SQL="SELECT  * FROM BuyInfo "+GetWhere()+" order by AddTime desc";
+			DataSet ds=obj.GetPageDataSet(SQL,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex,"a");
+			DataList1.DataSource=ds;
+			DataList1.DataBind();
+		}
+		public string GetWhere()
+		{ 
 			
-			string SQL="SELECT  * FROM BuyInfo  where IsShow=1 and InfoType="+Convert.ToInt32(Request.QueryString["InfoTYpe"]);
+			string SQL=" where IsShow=1 and InfoType="+Convert.ToInt32(Request.QueryString["InfoTYpe"]);
 			if(Request.QueryString["ShiName"]!=null)
 				SQL+=" and ShiName='"+Request.QueryString["ShiName"].Replace("'","''")+"'";
 			if(Request.QueryString["HuxiID"]!=null)
@@ -104,12 +112,7 @@ namespace GaltaVia
 					SQL+=" and Area>="+AreaStart+" ";
 				}
 			}
-			
-		
-			SQL+=" order by AddTime desc";
-			DataSet ds=obj.GetPageDataSet(SQL,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex,"a");
-			DataList1.DataSource=ds;
-			DataList1.DataBind();
+			return SQL;
 		}
 		public string GetInfoType(string InfoType)
 		{

@@ -81,7 +81,7 @@ namespace GaltaVia
 					Cheng1.Text=dr["Cheng1"].ToString();
 					Cheng2.Text=dr["Cheng2"].ToString();
 					Tel1.Text=dr["Tel1"].ToString();
-					Tel1.Text=dr["Tel1"].ToString();
+					Tel2.Text=dr["Tel2"].ToString();
 					InfoMail.Text=dr["InfoMail"].ToString();
 					ZhangXu.Text=dr["ZhangXu"].ToString();
 					FangXiang.Text=dr["FangXiang"].ToString();

@@ -1,0 +1,24 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="GaltaVia.ListCom" %>
+<%@ Register TagPrefix="lcy" Namespace="WebControlForLcy" Assembly="WebControlForLcy" %>
+<html>
+<head><title>诚信公司</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<table align="center" width="760" border="0" cellpadding="3">
+	<tr><td><b>诚信认证公司</b></td></tr>
+	<tr><td>
+		<asp:DataList id="DataList1" runat="server" Width="100%">
+			<ItemTemplate>
+				<table width="100%" border="0" cellpadding="2"><tr>
+					<td width="25%"><a href="ShowCom.aspx?num=<%# DataBinder.Eval(Container.DataItem,"num") %>" target="_blank"><%# Getlink(DataBinder.Eval(Container.DataItem,"ZjName").ToString()) %></a></td>
+					<td width="15%">编号：<%# DataBinder.Eval(Container.DataItem,"num") %></td>
+					<td>经营范围：<%# GetJingYing(DataBinder.Eval(Container.DataItem,"JingYing").ToString()) %></td>
+				</tr></table>
+			</ItemTemplate>
+		</asp:DataList>
+	</td></tr>
+	<tr><td align="right"><lcy:AspNetPager id="AspNetPager1" runat="server" /></td></tr>
+</table>
+</form>
+</body>
+</html>
