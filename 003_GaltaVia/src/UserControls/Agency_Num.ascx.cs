@@ -76,7 +76,7 @@ namespace GaltaVia.UserControls
 					aa ="未开通";
 					break;
 				case "1":
-				aa = "已开通\t&nbsp;&nbsp;<a href="+num+".aspx target=_blank><font color=#0000cd>"+num+"8</font></a> ";
+				aa = "已开通\t&nbsp;&nbsp;<a href="+num+".aspx target=_blank><font color=#0000cd>"+num+"</font></a> ";
 					break;
 				case "-1":
 					aa ="审核中";

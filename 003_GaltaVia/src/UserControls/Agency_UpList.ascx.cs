@@ -133,7 +133,7 @@ namespace GaltaVia.UserControls
 
 
 		/// <summary>
-		/// Codes: 1 for rent out, 2 for seeking to rent, 3 for sale, 4 for seeking to buy. Any
+		/// Codes: 1 for rent out, 2 for sale, 3 for seeking to rent, 4 for seeking to buy. Any
 		/// other code gives an empty string.
 		/// </summary>
 		public string GetInfoType(string InfoType)
@@ -145,10 +145,10 @@ namespace GaltaVia.UserControls
 					InfoTypeStr ="出租房屋";
 					break; 
 				case "2":
-					InfoTypeStr = "求租房屋";
+					InfoTypeStr = "出售房屋";
 					break;
 				case "3":
-					InfoTypeStr = "出售房屋";
+					InfoTypeStr = "求租房屋";
 					break;
 				case "4":
 					InfoTypeStr = "求购房屋";

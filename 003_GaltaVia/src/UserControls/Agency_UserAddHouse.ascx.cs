@@ -53,8 +53,8 @@ namespace GaltaVia.UserControls
         public bool IsVip = false;
         private void Page_Load(object sender, System.EventArgs e)
         {
-            // A missing or null Application["GbPage"] converts to 0. See the limit check in
-            // btnSubmit_Click.
+            // Global.asax loads Application["GbPage"] (GbPage in Xml/config.config) at
+            // application start. See the limit check in btnSubmit_Click.
             item = Convert.ToInt32(Application["GbPage"]);
             // A missing session gives an empty UserId. Bind then finds no profile row and leaves
             // the contact fields blank.
@@ -184,8 +184,7 @@ namespace GaltaVia.UserControls
                 else
                 {
 					// The limit applies only to non-VIP members, and the count is taken before
-					// inserting. When item is 0, CheckSum() >= 0 always holds, so every non-VIP
-					// post is refused.
+					// inserting.
 					if(CheckSum()>=item)
 					{
 						Response.Write(Tool.java_page("未认证会员仅能发布"+item.ToString()+"条出租／出售信息！"));  

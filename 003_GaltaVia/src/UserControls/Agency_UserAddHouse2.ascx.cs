@@ -54,6 +54,7 @@ namespace GaltaVia.UserControls
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			item=Convert.ToInt32(Application["GbPage"]);
       UserId=Convert.ToString(Session["UserId"]);			//用户名
 			
 			BLL mybll =new BLL();

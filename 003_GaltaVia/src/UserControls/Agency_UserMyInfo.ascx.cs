@@ -111,10 +111,10 @@ namespace GaltaVia.UserControls
 					typestr="出租房屋";
 					break;
 				case "2":
-					typestr="求租房屋";
+					typestr="出售房屋";
 					break;
 				case "3":
-					typestr="出售房屋";
+					typestr="求租房屋";
 					break;
 				case "4":
 					typestr="求购房屋";

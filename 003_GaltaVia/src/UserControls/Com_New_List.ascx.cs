@@ -39,6 +39,7 @@ namespace GaltaVia.UserControls
 			//
 			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
 			//
+			InitPage();
 			InitializeComponent();
 			base.OnInit(e);
 		}

@@ -60,7 +60,7 @@ namespace GaltaVia.UserControls
 					state="未开通";		
 					break;
 				case "1":
-					state="已开通\t&nbsp;&nbsp;<a href="+num+".aspx target=_blank><font color=#0000cd>"+num+"8</font></a> ";
+					state="已开通\t&nbsp;&nbsp;<a href="+num+".aspx target=_blank><font color=#0000cd>"+num+"</font></a> ";
 					break;
 				case "-1":
 					state="审核中";
