@@ -15,7 +15,7 @@ namespace GaltaVia
 		{
 			// 在此处放置用户代码以初始化页面
 			BLL bll = new BLL();
-			string url="login.aspx";
+			string url="Login.aspx";
 			if(bll.IsLogin()==true)
 			{
 				if(Convert.ToString(Session["HyType"])=="1")

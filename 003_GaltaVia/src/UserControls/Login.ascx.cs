@@ -59,7 +59,7 @@ namespace GaltaVia.UserControls
 				link="Com.aspx"; 
 			  }
 			  if(obj.IsExist("select * from Megs where UserId='"+Convert.ToString(Session["UserId"]).Replace("'","''")+"' and IsRead=0"))
-				Meg.Text="<a href="+link+"?p=MyMegs><img  width=20 height=18 src=Images/mail/mail.gif  align=absmiddle border=0></a><embed width=0 height=0 src=Images/mail/sms.mid align=absmiddle>";
+				Meg.Text="<a href="+link+"?p=MyMegs><img  width=20 height=18 src=images/mail/mail.gif  align=absmiddle border=0></a><embed width=0 height=0 src=images/mail/sms.mid align=absmiddle>";
 		  }
 		  else
 		  {
@@ -92,7 +92,7 @@ namespace GaltaVia.UserControls
 		    }
 		    else
 		    {
-		      Response.Redirect("login.aspx");
+		      Response.Redirect("Login.aspx");
 		    }
 		}
 	}

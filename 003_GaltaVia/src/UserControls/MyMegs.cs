@@ -36,6 +36,7 @@ namespace GaltaVia.UserControls
     private void InitializeComponent() {
       this.DataGrid1.ItemCommand+=new DataGridCommandEventHandler(this.DataGrid1_ItemCommand);
       this.DelAll.Click+=new EventHandler(DelAll_Click);
+      this.AspNetPager1.PageChanged+=new PageChangedEventHandler(this.AspNetPager1_PageChanged);
       this.Load += new System.EventHandler(this.Page_Load);
     }
     #endregion

@@ -64,6 +64,7 @@ namespace GaltaVia.UserControls
 		{    
 			DataList1.ItemCommand += new System.Web.UI.WebControls.DataListCommandEventHandler(this.DataList1_ItemCommand);
 			this.EditButton.Click += new System.EventHandler(this.EditButton_Click);
+			this.AspNetPager1.PageChanged += new WebControlForLcy.PageChangedEventHandler(this.AspNetPager1_PageChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}

@@ -56,8 +56,8 @@ namespace GaltaVia.UserControls
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-            // The posting limit is read from Application["ShopPage"] on every request. A missing
-            // value converts to 0, and CheckSum() >= 0 then refuses every post.
+            // The posting limit is Application["ShopPage"], which Global.asax loads from
+            // Xml/config.config at application start.
             item = Convert.ToInt32(Application["ShopPage"]);
             UserId = Convert.ToString(Session["UserId"]);
 			if (!IsPostBack)

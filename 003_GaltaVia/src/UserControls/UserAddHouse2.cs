@@ -49,7 +49,7 @@ namespace GaltaVia.UserControls
 		protected DataBase obj = new DataBase();
 
 		public string UserId="";
-        public int InfoType = 1;      //住宅租房
+        public int InfoType = 2;      //住宅出售
         public int item = 0;   //单位会员发布的数量
 
 		#region Web 窗体设计器生成的代码

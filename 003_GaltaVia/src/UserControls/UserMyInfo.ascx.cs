@@ -97,10 +97,10 @@ namespace GaltaVia.UserControls
 					InfoTypeVaule="出租房屋";
 					break;
 				case "2":
-					InfoTypeVaule="求租房屋";
+					InfoTypeVaule="出售房屋";
 					break;
 				case "3":
-					InfoTypeVaule="出售房屋";
+					InfoTypeVaule="求租房屋";
 					break;
 				case "4":
 					InfoTypeVaule="求购房屋";
