@@ -56,6 +56,7 @@ namespace GaltaVia.Admin
 		{    
 
 			this.DataGrid1.ItemCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_ItemCommand);
+			this.AspNetPager1.PageChanged += new WebControlForLcy.PageChangedEventHandler(this.AspNetPager1_PageChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion

@@ -36,6 +36,7 @@ namespace GaltaVia.Admin
         private void InitializeComponent()
         {
             this.DataGrid1.ItemCommand += new System.Web.UI.WebControls.DataGridCommandEventHandler(this.DataGrid1_ItemCommand);
+            this.AspNetPager1.PageChanged += new WebControlForLcy.PageChangedEventHandler(this.AspNetPager1_PageChanged);
             this.Load += new System.EventHandler(this.Page_Load);
         }
         #endregion

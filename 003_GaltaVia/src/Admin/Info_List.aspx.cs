@@ -58,15 +58,44 @@ namespace GaltaVia.Admin
 			string sql="SELECT count(InfoID) FROM BuyInfo where HyType=1";
 			if(Request.QueryString["UserID"]!=null)
 				sql=sql+" and  UserID = '"+Request.QueryString["UserID"].Replace("'","''")+"' ";
-			AspNetPager1.RecordCount = obj.RecordCount(sql);
+			if(Request.QueryString["keys"]!=null)
+				sql=sql+" and  Address like ? ";
+			AspNetPager1.RecordCount = Convert.ToInt32(GetPageTable(sql,0,1).Rows[0][0]);
 			string sqlstr="SELECT * FROM BuyInfo  where HyType=1 ";
 
 			if(Request.QueryString["UserID"]!=null)
 				sqlstr=sqlstr+" and  UserID = '"+Request.QueryString["UserID"].Replace("'","''")+"' ";
+			if(Request.QueryString["keys"]!=null)
+				sqlstr=sqlstr+" and  Address like ? ";
 			sqlstr=sqlstr+" order by AddTime desc";
 
-			DataGrid1.DataSource = obj.GetPageDataSet(sqlstr,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex,"a");
+			DataGrid1.DataSource = GetPageTable(sqlstr,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex);
 			DataGrid1.DataBind();
+		}
+
+		//同 DataBase.GetPageDataSet；搜索的 keys 作为参数（Address like ?）
+		private System.Data.DataTable GetPageTable(string sql,int PageSize,int CurrentPageIndex)
+		{
+			System.Data.OleDb.OleDbConnection conn=new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Request.PhysicalApplicationPath+System.Configuration.ConfigurationSettings.AppSettings["PATH"]);
+			System.Data.OleDb.OleDbCommand cmd=new System.Data.OleDb.OleDbCommand(sql,conn);
+			if(Request.QueryString["keys"]!=null)
+				cmd.Parameters.AddWithValue("keys",Request.QueryString["keys"]);
+			System.Data.DataTable dt=new System.Data.DataTable("a");
+			try
+			{
+				conn.Open();
+				dt.Load(cmd.ExecuteReader());
+			}
+			finally
+			{
+				cmd.Dispose();
+				conn.Close();
+				conn.Dispose();
+			}
+			for(int i=dt.Rows.Count-1;i>=0;i--)
+				if(PageSize>0 && (i<PageSize*(CurrentPageIndex-1) || i>=PageSize*CurrentPageIndex))
+					dt.Rows.RemoveAt(i);
+			return dt;
 		}
 		protected void myDataGrid_OnItemDataBound(object sender,DataGridItemEventArgs e)
 		{
@@ -82,7 +111,7 @@ namespace GaltaVia.Admin
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			string Seach="%"+TitleSeach.Text.Trim()+"%";
-			Response.Redirect("Admin_Info_List.aspx?keys="+Seach);
+			Response.Redirect("Admin_Info_List.aspx?keys="+Server.UrlEncode(Seach));
 		}
 		public string GetInfoType(string InfoType)
 		{
@@ -93,10 +122,10 @@ namespace GaltaVia.Admin
 					type="出租房屋";
 					break;
 				case "2":
-					type="求租房屋";
+					type="出售房屋";
 					break;
 				case "3":
-					type="出售房屋";
+					type="求租房屋";
 					break;
 				case "4":
 					type="求购房屋";

@@ -61,6 +61,7 @@ namespace GaltaVia.Admin
 			this.OkLinkButton.Click+=new EventHandler(OkLinkButton_Click);
 			this.NoButton.Click += new System.EventHandler(this.NoButton_Click);
 			this.DataGrid1.ItemCommand +=new DataGridCommandEventHandler(this.DataGrid1_ItemCommand);
+			this.AspNetPager1.PageChanged += new WebControlForLcy.PageChangedEventHandler(this.AspNetPager1_PageChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
@@ -98,7 +99,7 @@ namespace GaltaVia.Admin
 
 		private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
-			int   id=(int)DataGrid1.DataKeys[e.Item.ItemIndex];
+			int   id=Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
 			switch(e.CommandName.ToString())
 			{ 
 				case "Edit"://When the edit button is clicked...

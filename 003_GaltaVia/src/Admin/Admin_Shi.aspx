@@ -1,0 +1,30 @@
+<%@ Page Language="c#" AutoEventWireup="false" Inherits="GaltaVia.Admin.Admin_Shi" %>
+<html>
+<head><title>区域管理</title></head>
+<body>
+<form id="Form1" method="post" runat="server">
+<b>区域管理</b>
+<asp:DataGrid id="DataGrid1" runat="server" AutoGenerateColumns="false" DataKeyField="ShiID" OnItemDataBound="myDataGrid_OnItemDataBound" CellPadding="3" BorderWidth="1">
+	<Columns>
+		<asp:BoundColumn DataField="ShiName" HeaderText="区域名称" />
+		<asp:BoundColumn DataField="Sort" HeaderText="排序" />
+		<asp:TemplateColumn HeaderText="操作">
+			<ItemTemplate>
+				<asp:LinkButton id="LinkButton1" runat="server" CommandName="Edit" CausesValidation="false">编辑</asp:LinkButton>
+				<asp:LinkButton id="LinkButton2" runat="server" CommandName="Delete" CausesValidation="false">删除</asp:LinkButton>
+			</ItemTemplate>
+		</asp:TemplateColumn>
+	</Columns>
+</asp:DataGrid>
+<table border="0" cellpadding="4">
+	<tr><td colspan="2"><b>添加 / 修改</b></td></tr>
+	<tr><td>区域名称：</td><td><input id="ShiName" type="text" runat="server" />
+		<asp:RequiredFieldValidator id="RequiredFieldValidator1" runat="server" ControlToValidate="ShiName" ErrorMessage="请填写区域名称" Display="Dynamic" /></td></tr>
+	<tr><td>排序：</td><td><input id="Sort" type="text" size="6" runat="server" />
+		<asp:RequiredFieldValidator id="RequiredFieldValidator2" runat="server" ControlToValidate="Sort" ErrorMessage="请填写排序" Display="Dynamic" />
+		<asp:RegularExpressionValidator id="RegularExpressionValidator1" runat="server" ControlToValidate="Sort" ValidationExpression="\d+" ErrorMessage="请填写数字" Display="Dynamic" /></td></tr>
+	<tr><td></td><td><asp:Button id="ConfirmButton" runat="server" Text="保存" /></td></tr>
+</table>
+</form>
+</body>
+</html>
