@@ -14,7 +14,7 @@ DLL=$SITE/bin/GaltaVia.dll
 if [ -f 003_GaltaVia/GaltaVia.csproj ] && { [ ! -f "$DLL" ] || [ ! -f "$FC/bin/GaltaVia.dll" ] || [ -n "$(find 001_fcAdmin 002_AspWebControl 003_GaltaVia stubs -name '*.cs*' -newer "$DLL" | head -1)" ]; }; then
 	dotnet build 003_GaltaVia/GaltaVia.csproj -nologo -v q
 fi
-mkdir -p "$SITE/App_Data" "$SITE/UpLoad" "$RUN"
+mkdir -p "$SITE/App_Data" "$SITE/UpLoad" "$RUN/tmp"
 [ -f "$SITE/App_Data/galtavia.db" ] || sqlite3 "$SITE/App_Data/galtavia.db" < 003_GaltaVia/schema.sql
 
 cat > "$RUN/nginx.conf" <<CONF
@@ -51,7 +51,7 @@ http {
 CONF
 
 rm -f "$RUN/fcgi.sock"
-MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE/,/fcAdmin:$FC/,/Calendar:$ROOT/002_AspWebControl/example/" "/socket=unix:$RUN/fcgi.sock" > "$RUN/mono.log" 2>&1 &
+TMPDIR="$RUN/tmp" MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE/,/fcAdmin:$FC/,/Calendar:$ROOT/002_AspWebControl/example/" "/socket=unix:$RUN/fcgi.sock" > "$RUN/mono.log" 2>&1 &
 MONO_PID=$!
 for i in $(seq 100); do [ -S "$RUN/fcgi.sock" ] && break; sleep 0.1; done
 chmod 777 "$RUN/fcgi.sock" 2>/dev/null || true

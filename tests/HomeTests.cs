@@ -50,7 +50,9 @@ public class HomeTests(Site site)
 		site.Sql("insert into link (Title,Content,IsShow,AddTime) values ('home链接辛','http://example.cn/',1,datetime('now','localtime'))");
 
 		var b = new WebForm(site);
-		b.Get("/");
+		// The restart takes effect a moment after the touch: wait for the notice, 20 s at most.
+		for (int i = 0; i < 40 && !b.Get("/").Contains("GID=home0001"); i++)
+			Thread.Sleep(500);
 		Assert.EndsWith("/", b.Url);
 		string[] types = ["Cz", "Cc", "Qz", "Qg"];
 		foreach (string box in types)

@@ -225,9 +225,9 @@ public class MemberTests(Site site)
 		Assert.Equal("怎样发布出租？|0", site.Sql("select Content,IsRe from Quest where UserId='" + user + "'"));
 		b.Get("/User.aspx?p=Quest");
 		Assert.Contains("没有回复", b.Text);
-		site.Sql("update Quest set ReContent='在会员中心发布', IsRe=1 where UserId='" + user + "'");
+		site.Sql("update Quest set ReContent='在会员中心发布', IsRe=1, AddTime='2001-01-01 00:00:00' where UserId='" + user + "'");
 		for (int i = 1; i <= 10; i++)
-			site.Sql("insert into Quest(UserId,Title,Content,IsRe,AddTime) values ('" + user + "','mem问" + i + "','内容',0,'2099-01-01 00:00:" + (10 + i) + "')");
+			site.Sql("insert into Quest(UserId,Title,Content,IsRe,AddTime) values ('" + user + "','mem问" + i + "','内容',0,'2002-01-01 00:00:" + (10 + i) + "')");
 		b.Get("/User.aspx?p=Quest");
 		Assert.DoesNotContain("mem问题", b.Html);
 		b.Post(new(), Target(b.Html, "AspNetPager1"), "2");

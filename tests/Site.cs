@@ -23,7 +23,6 @@ public sealed class Site : IDisposable
 			Copy(Path.Combine(repo, dir), Path.Combine(Root, dir));
 		File.Copy(Path.Combine(repo, "003_GaltaVia/schema.sql"), Path.Combine(Root, "003_GaltaVia/schema.sql"));
 		File.Copy(Path.Combine(repo, "start.sh"), Path.Combine(Root, "start.sh"));
-		File.Delete(Path.Combine(Root, "003_GaltaVia/src/App_Data/galtavia.db"));
 
 		var listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
@@ -71,7 +70,7 @@ public sealed class Site : IDisposable
 		foreach (string f in Directory.GetFiles(from))
 			File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
 		foreach (string d in Directory.GetDirectories(from))
-			if (Path.GetFileName(d) != "obj")
+			if (Path.GetFileName(d) != "obj" && Path.GetFileName(d) != "App_Data")
 				Copy(d, Path.Combine(to, Path.GetFileName(d)));
 	}
 

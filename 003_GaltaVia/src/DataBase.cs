@@ -34,14 +34,15 @@ namespace GaltaVia
 
         //****************************
         //功能：获取记录数
-        //说明：参数：countCmd―计数的SELECT COUNT(*) FROM table
+        //说明：参数：countCmd―计数的SELECT COUNT(*) FROM table，values―按顺序代入 ? 的参数
         //****************************
-		public int RecordCount(string countCmd)
+		public int RecordCount(string countCmd, params object[] values)
 		{
 			int recordCount=0;
 
             OleDbConnection conn = new OleDbConnection(m_dbConnection);
 			OleDbCommand cmd=new OleDbCommand(countCmd,conn);
+			AddParameters(cmd, values);
 			try
 			{
 				cmd.Connection.Open();
@@ -95,10 +96,11 @@ namespace GaltaVia
         //功能：得到一个数据读取器 
         //说明：参数，selectCmd－SQL SELECT语句
         //***********************************
-        public OleDbDataReader GetDataReader(string selectCmd)
+        public OleDbDataReader GetDataReader(string selectCmd, params object[] values)
         {
             OleDbConnection conn = new OleDbConnection(m_dbConnection);
             OleDbCommand cmd = new OleDbCommand(selectCmd, conn);
+            AddParameters(cmd, values);
             try
             {
                 cmd.Connection.Open();
@@ -142,11 +144,12 @@ namespace GaltaVia
         //功能：得到一个数据集
         //说明：参数：selectCmd－SQL SELECT语句   PageSize,CurrentPageIndex  Table0－数据表名
         //**************************
-        public DataSet GetPageDataSet(string selectCmd, int PageSize, int CurrentPageIndex, string Table0)
+        public DataSet GetPageDataSet(string selectCmd, int PageSize, int CurrentPageIndex, string Table0, params object[] values)
         {
             DataSet ds = null;
             OleDbConnection conn = new OleDbConnection(m_dbConnection);
             OleDbDataAdapter odda = new OleDbDataAdapter(selectCmd, conn);
+            AddParameters(odda.SelectCommand, values);
             try
             {
                 ds = new DataSet();
@@ -164,6 +167,15 @@ namespace GaltaVia
             }
             return ds;
         }
+        //****************************
+        //功能：把参数按顺序代入 SQL 中的 ?
+        //****************************
+        private static void AddParameters(OleDbCommand cmd, object[] values)
+        {
+            foreach (object value in values)
+                cmd.Parameters.AddWithValue("?", value);
+        }
+
         //***************************
         //函 数 名 称：IsExist (public)
         //功能：判断是否存在某SQL查询

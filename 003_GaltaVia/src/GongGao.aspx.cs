@@ -15,6 +15,7 @@ namespace GaltaVia
 		protected System.Web.UI.WebControls.Label Title;
 		protected System.Web.UI.WebControls.Label AddTime;
 		protected System.Web.UI.WebControls.Label Content;
+		protected DataBase obj=new DataBase();
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
@@ -46,31 +47,18 @@ namespace GaltaVia
 		#region 读取数据
 		public void Bind()
 		{
-			OleDbConnection conn=new OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + HttpContext.Current.Request.PhysicalApplicationPath + System.Configuration.ConfigurationSettings.AppSettings["PATH"]);
-			OleDbCommand cmd=new OleDbCommand("select * from GongGao where GID=?",conn);
-			cmd.Parameters.AddWithValue("GID",Convert.ToString(Request.QueryString["GID"]));
-			try
+			OleDbDataReader dr=obj.GetDataReader("select * from GongGao where GID=?",Convert.ToString(Request.QueryString["GID"]));
+			if(dr.Read())
 			{
-				conn.Open();
-				OleDbDataReader dr=cmd.ExecuteReader();
-				if(dr.Read())
-				{
-					Title.Text=dr["Title"].ToString();
-					AddTime.Text=dr["AddTime"].ToString();
-					Content.Text=dr["Content"].ToString();
-				}
-				else
-				{
-					Title.Text="该公告不存在";
-				}
-				dr.Close();
+				Title.Text=dr["Title"].ToString();
+				AddTime.Text=dr["AddTime"].ToString();
+				Content.Text=dr["Content"].ToString();
 			}
-			finally
+			else
 			{
-				cmd.Dispose();
-				conn.Close();
-				conn.Dispose();
+				Title.Text="该公告不存在";
 			}
+			dr.Close();
 		}
 		#endregion
 	}

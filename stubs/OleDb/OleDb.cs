@@ -22,7 +22,8 @@ namespace System.Data.OleDb
 		public OleDbConnection(string connectionString)
 		{
 			Match m = Regex.Match(connectionString, @"Data Source=([^;]*)", RegexOptions.IgnoreCase);
-			Inner = new SqliteConnection("Data Source=" + m.Groups[1].Value.Replace('\\', '/') + ";Version=3;FailIfMissing=True");
+			// WAL lets a page write while a reader it opened is still open, as Jet does.
+			Inner = new SqliteConnection("Data Source=" + m.Groups[1].Value.Replace('\\', '/') + ";Version=3;FailIfMissing=True;Journal Mode=WAL");
 		}
 
 		public void Open()
@@ -74,7 +75,7 @@ namespace System.Data.OleDb
 
 	public sealed class OleDbCommand : IDisposable
 	{
-		readonly SqliteCommand inner;
+		internal readonly SqliteCommand inner;
 		OleDbConnection connection;
 
 		public OleDbCommand(string commandText, OleDbConnection connection)
@@ -147,8 +148,11 @@ namespace System.Data.OleDb
 
 		public OleDbDataAdapter(string selectCommandText, OleDbConnection connection)
 		{
-			inner = new SqliteDataAdapter(OleDbConnection.Translate(selectCommandText), connection.Inner);
+			SelectCommand = new OleDbCommand(selectCommandText, connection);
+			inner = new SqliteDataAdapter(SelectCommand.inner);
 		}
+
+		public OleDbCommand SelectCommand { get; private set; }
 
 		public int Fill(DataSet dataSet, string srcTable) { return AsJet(dataSet, srcTable, inner.Fill(dataSet, srcTable)); }
 		public int Fill(DataSet dataSet, int startRecord, int maxRecords, string srcTable) { return AsJet(dataSet, srcTable, inner.Fill(dataSet, startRecord, maxRecords, srcTable)); }

@@ -58,44 +58,20 @@ namespace GaltaVia.Admin
 			string sql="SELECT count(InfoID) FROM BuyInfo where HyType=1";
 			if(Request.QueryString["UserID"]!=null)
 				sql=sql+" and  UserID = '"+Request.QueryString["UserID"].Replace("'","''")+"' ";
-			if(Request.QueryString["keys"]!=null)
+			object[] keys=Request.QueryString["keys"]==null ? new object[0] : new object[]{Request.QueryString["keys"]};
+			if(keys.Length>0)
 				sql=sql+" and  Address like ? ";
-			AspNetPager1.RecordCount = Convert.ToInt32(GetPageTable(sql,0,1).Rows[0][0]);
+			AspNetPager1.RecordCount = obj.RecordCount(sql,keys);
 			string sqlstr="SELECT * FROM BuyInfo  where HyType=1 ";
 
 			if(Request.QueryString["UserID"]!=null)
 				sqlstr=sqlstr+" and  UserID = '"+Request.QueryString["UserID"].Replace("'","''")+"' ";
-			if(Request.QueryString["keys"]!=null)
+			if(keys.Length>0)
 				sqlstr=sqlstr+" and  Address like ? ";
 			sqlstr=sqlstr+" order by AddTime desc";
 
-			DataGrid1.DataSource = GetPageTable(sqlstr,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex);
+			DataGrid1.DataSource = obj.GetPageDataSet(sqlstr,AspNetPager1.PageSize,AspNetPager1.CurrentPageIndex,"a",keys);
 			DataGrid1.DataBind();
-		}
-
-		//同 DataBase.GetPageDataSet；搜索的 keys 作为参数（Address like ?）
-		private System.Data.DataTable GetPageTable(string sql,int PageSize,int CurrentPageIndex)
-		{
-			System.Data.OleDb.OleDbConnection conn=new System.Data.OleDb.OleDbConnection(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source="+Request.PhysicalApplicationPath+System.Configuration.ConfigurationSettings.AppSettings["PATH"]);
-			System.Data.OleDb.OleDbCommand cmd=new System.Data.OleDb.OleDbCommand(sql,conn);
-			if(Request.QueryString["keys"]!=null)
-				cmd.Parameters.AddWithValue("keys",Request.QueryString["keys"]);
-			System.Data.DataTable dt=new System.Data.DataTable("a");
-			try
-			{
-				conn.Open();
-				dt.Load(cmd.ExecuteReader());
-			}
-			finally
-			{
-				cmd.Dispose();
-				conn.Close();
-				conn.Dispose();
-			}
-			for(int i=dt.Rows.Count-1;i>=0;i--)
-				if(PageSize>0 && (i<PageSize*(CurrentPageIndex-1) || i>=PageSize*CurrentPageIndex))
-					dt.Rows.RemoveAt(i);
-			return dt;
 		}
 		protected void myDataGrid_OnItemDataBound(object sender,DataGridItemEventArgs e)
 		{

@@ -99,7 +99,7 @@ namespace GaltaVia.Admin
 
 		private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
-			int   id=Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
+			int   id=(int)DataGrid1.DataKeys[e.Item.ItemIndex];
 			switch(e.CommandName.ToString())
 			{ 
 				case "Edit"://When the edit button is clicked...

@@ -58,12 +58,12 @@ namespace GaltaVia.Admin
 		private void LinkButton1_Click(object sender, System.EventArgs e)
 		{
 			BLL bll=new BLL();
-			//先读出全部会员再逐个发送：SQLite 在读取器未关闭时不能写入
-			System.Data.DataSet ds=obj.GetDataSet("select * from UserMain","a");
-			foreach(System.Data.DataRow dr in ds.Tables[0].Rows)
+			OleDbDataReader myReader=obj.GetDataReader("select * from UserMain"); 
+			while(myReader.Read())
 			{
-				bll.SendMeg(dr["UserId"].ToString(),Title.Text,Content.Text);
+				bll.SendMeg(myReader["UserId"].ToString(),Title.Text,Content.Text);
 			}
+			myReader.Close();
 			Response.Write(Tool.java_jump_page("信息已发送!",Request.RawUrl));
 		}
 
