@@ -69,14 +69,14 @@ namespace System.Data.OleDb
 		// OleDb parameters are positional (?); SQLite takes them in the same order.
 		public void AddWithValue(string name, object value)
 		{
-			Inner.Add(new SqliteParameter { Value = value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : value });
+			Inner.Add(new SqliteParameter { Value = value });
 		}
 	}
 
 	public sealed class OleDbCommand : IDisposable
 	{
 		internal readonly SqliteCommand inner;
-		OleDbConnection connection;
+		readonly OleDbConnection connection;
 
 		public OleDbCommand(string commandText, OleDbConnection connection)
 		{
