@@ -48,10 +48,9 @@ namespace AspWebControl
 		public virtual bool LoadPostData(string postDataKey, 
 			NameValueCollection values)
 		{
-			// The hidden input and the hour select are both named after UniqueID, so in either
-			// mode this key carries the posted value. It can be null when neither field was
-			// posted.
-			string s=values[UniqueID];
+			// The hidden input and the hour select are both named after UniqueID; in Time mode the
+			// minute select (values such as ":05") follows the hour.
+			string s=values[UniqueID]+values[UniqueID+"_Minute"];
 			this.Value=s;
 			// Returning false means RaisePostDataChangedEvent is never called, so no change event
 			// is raised.
@@ -196,13 +195,12 @@ namespace AspWebControl
 					else
 					{
 						// Minute options step by five: i = 0 to 11 gives 00, 05, up to 55. A
-						// parsed minute such as "5" never equals "05", and 7 never appears, so
-						// those render unselected.
+						// minute such as 7 never appears, so it renders unselected.
 						int q = i*5;
 						string minv = q < 10 ? "0" + q.ToString(): q.ToString();
 						// Option values carry a leading colon, for example ":05".
 						sb.Append( "<option value=\":" + minv + "\"" );
-						if( min == minv )
+						if( min == q.ToString() )
 							sb.Append( " selected" );
 						sb.Append( ">:" + minv + "</option>" );
 					}
