@@ -71,7 +71,7 @@ public class PublicSiteTests(Site site)
 		b.Post(new() { ["SiteSearch1$InfoType"] = "1", ["SiteSearch1$dropArea"] = shi, ["SiteSearch1$HuXi"] = "", ["SiteSearch1$Price"] = "500,1000", ["SiteSearch1$Area"] = "", ["SiteSearch1$Button1"] = "搜索" });
 		Assert.Contains("/Search.aspx?", b.Url);
 		Assert.Equal(ids[4..9], Links(b.Html, "href=ShowHouse.aspx\\?InfoID=(\\d+) "));
-		Assert.Contains("价格(元/月)", b.Text);
+		Assert.Contains("价格 元/月", b.Text);
 
 		// Twelve matches: the pager counts those, not every listing of the type, and turns pages.
 		b.Get("/Search.aspx?InfoType=1&ShiName=" + Uri.EscapeDataString("pub搜索区") + "&Price=100,5000");
@@ -79,7 +79,10 @@ public class PublicSiteTests(Site site)
 		Assert.Equal(ids[0..10], Links(b.Html, "href=ShowHouse.aspx\\?InfoID=(\\d+) "));
 		Page(b, 2);
 		Assert.Equal(ids[10..12], Links(b.Html, "href=ShowHouse.aspx\\?InfoID=(\\d+) "));
-		Assert.Contains("价格(元/月)", b.Text);
+
+		// A sale search heads its price column with the code's own text, in one bracket.
+		b.Get("/Search.aspx?InfoType=2");
+		Assert.Contains("价格 总价(万元) ", b.Text);
 	}
 
 	[Fact]
