@@ -8,7 +8,7 @@
 <p><a href="Main.aspx">返回管理首页</a> | <a href="AddNoHtml.aspx?Title=<%= Server.UrlEncode(q) %>">文本编辑</a></p>
 <p>编辑页面：<b><%= Server.HtmlEncode(q) %></b> <asp:Label id="Info" runat="server" /></p>
 <FCKeditorV2:FCKeditor id="FCKeditor1" runat="server" />
-<p><lcy:ConfirmLinkButton id="ConfirmLinkButton1" runat="server" ConfirmText="确定要保存该页面吗？">保存</lcy:ConfirmLinkButton></p>
+<p><lcy:ConfirmLinkButton id="ConfirmLinkButton1" runat="server">保存</lcy:ConfirmLinkButton></p>
 </form>
 </body>
 </html>

@@ -7,15 +7,9 @@ namespace WebControlForLcy
 {
 	public class ConfirmLinkButton : LinkButton
 	{
-		public string ConfirmText
-		{
-			get { object o = ViewState["ConfirmText"]; return o == null ? "确定吗？" : (string)o; }
-			set { ViewState["ConfirmText"] = value; }
-		}
-
 		protected override void AddAttributesToRender(HtmlTextWriter writer)
 		{
-			writer.AddAttribute("onclick", "return confirm('" + ConfirmText.Replace("'", "\\'") + "');");
+			writer.AddAttribute("onclick", "return confirm('确定吗？');");
 			base.AddAttributesToRender(writer);
 		}
 	}
