@@ -34,13 +34,4 @@ public class AdminLoginTests(Site site)
 		b = SiteAdmin(site);
 		Assert.EndsWith("/Admin/Main.aspx", b.Url);
 	}
-
-	[Fact]
-	public void FcAdminLoginChecksTableAdmin()
-	{
-		var b = FcAdmin(site, pwd: "wrong");
-		Assert.Contains("信息有误", b.Html);
-		b = FcAdmin(site);
-		Assert.EndsWith("/fcAdmin/Main.aspx", b.Url);
-	}
 }

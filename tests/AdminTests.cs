@@ -3,7 +3,7 @@ using Xunit;
 
 namespace GaltaVia.Tests;
 
-// Site administration under /Admin/ (issue 6): each job through the menu's pages, and where the
+// Site administration under /Admin/: each job through the menu's pages, and where the
 // public site or the member area shows the result.
 [Collection("site")]
 public class AdminTests(Site site)

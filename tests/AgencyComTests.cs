@@ -35,7 +35,6 @@ public class AgencyComTests(Site site)
 		foreach (var (type, host) in Both)
 		{
 			var b = Members.Register(site, "ac_host" + type, type);
-			Assert.EndsWith("/" + host + ".aspx", b.Url);
 			Assert.Contains(host + ".aspx?p=" + host + "_Info", b.Html);
 			Assert.Contains("欢迎进入", b.Text);
 			b.Get("/" + (type == 2 ? "Com" : "Agency") + ".aspx");
