@@ -48,9 +48,10 @@ namespace AspWebControl
 		public virtual bool LoadPostData(string postDataKey, 
 			NameValueCollection values)
 		{
-			// The hidden input and the hour select are both named after UniqueID; in Time mode the
-			// minute select (values such as ":05") follows the hour.
-			string s=values[UniqueID]+values[UniqueID+"_Minute"];
+			// The hidden input and the hour select are both named after UniqueID; only Time mode
+			// renders the minute select (values such as ":05"), which follows the hour.
+			string s=values[UniqueID];
+			if(CalendarMode==DatePickerMode.Time) s+=values[UniqueID+"_Minute"];
 			this.Value=s;
 			// Returning false means RaisePostDataChangedEvent is never called, so no change event
 			// is raised.
