@@ -11,8 +11,8 @@ namespace GaltaVia
 	/// </summary>
 	public class Security
 	{
-		private string _QueryStringKey="QKEY0000";
-		private string _PassWordKey="PKEY0000"; 
+		private string _QueryStringKey=System.Configuration.ConfigurationSettings.AppSettings["QueryStringKey"];
+		private string _PassWordKey=System.Configuration.ConfigurationSettings.AppSettings["PassWordKey"]; 
 
 		public Security()
 		{
