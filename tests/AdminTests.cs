@@ -107,10 +107,11 @@ public class AdminTests(Site site)
 	public void CertificationOpensUntilThePickedDateAndCloses()
 	{
 		Members.Register(site, "ad_agency", 2);
-		site.Sql("update UserMain set ZjName='ad_认证中介' where UserId='ad_agency'");
+		site.Sql("update UserMain set ZjName='ad_认证中介',Address='ad_甲&乙' where UserId='ad_agency'");
 		var b = AdminLoginTests.SiteAdmin(site);
 		b.Get("/Admin/Admin_User_more.aspx?UserId=ad_agency");
 		Assert.Contains("未开通", b.Text);
+		Assert.Contains(">ad_甲&amp;乙<", b.Html);
 		b.Post(new() { ["Calendar1"] = "2031-2-3", ["Button1"] = "开通认证" });
 		Assert.Contains("已开通", b.Text);
 		b.Get("/Admin/Admin_User_more.aspx?UserId=ad_agency");

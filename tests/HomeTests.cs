@@ -31,8 +31,8 @@ public class HomeTests(Site site)
 		{
 			["Cz"] = Listing(1, 1, "home东区", "home出租东路1号", 800),
 			["Cc"] = Listing(2, 1, "home东区", "home出售东路2号", 90),
-			["Qz"] = Listing(3, 1, "home东区", "home求租东路3号", 700),
-			["Qg"] = Listing(4, 1, "home东区", "home求购东路4号", 60),
+			["Qz"] = Listing(3, 1, "home东区", "home求租&东路3号", 700),
+			["Qg"] = Listing(4, 1, "home东区", "home求购&东路4号", 60),
 		};
 		string hidden = Listing(1, 0, "home东区", "home隐藏东路5号", 800);
 		Listing(1, 1, "home西区", "home出租西路6号", 800);
@@ -62,6 +62,8 @@ public class HomeTests(Site site)
 				Assert.Equal(box == other, html.Contains("href=House_" + ids[other] + ".aspx"));
 		}
 		Assert.Contains("home出租东路1号", Box(b.Html, "Cz"));
+		Assert.Contains(">home求租&amp;东路3号</a>", Box(b.Html, "Qz"));
+		Assert.Contains(">home求购&amp;东路4号</a>", Box(b.Html, "Qg"));
 		Assert.DoesNotContain("House_" + hidden + ".aspx", b.Html);
 		Assert.DoesNotContain("home隐藏东路5号", b.Html);
 

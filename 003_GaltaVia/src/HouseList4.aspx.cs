@@ -92,7 +92,7 @@ namespace GaltaVia
 		{
 			string result="";
 			Address=Tool.GetStringFormat(Address,17);
-			result="<a  href=House_"+InfoID+".aspx target=_blank>"+Address+"</a>";
+			result="<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 			return result;
 		}
 		private void AspNetPager1_PageChanged(object src ,WebControlForLcy.PageChangedEventArgs e)

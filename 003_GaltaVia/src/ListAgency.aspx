@@ -12,7 +12,7 @@
 				<table width="100%" border="0" cellpadding="2"><tr>
 					<td width="25%"><%# Getlink(DataBinder.Eval(Container.DataItem,"ZjName").ToString(),DataBinder.Eval(Container.DataItem,"num").ToString()) %></td>
 					<td width="15%">编号：<%# DataBinder.Eval(Container.DataItem,"num") %></td>
-					<td>经营范围：<%# GetJingYing(DataBinder.Eval(Container.DataItem,"JingYing").ToString()) %></td>
+					<td>经营范围：<%# HttpUtility.HtmlEncode(GetJingYing(DataBinder.Eval(Container.DataItem,"JingYing").ToString())) %></td>
 				</tr></table>
 			</ItemTemplate>
 		</asp:DataList>

@@ -75,7 +75,7 @@ namespace GaltaVia
 		{
 			string result="";
 			ZjName=Tool.GetStringFormat(ZjName,10);      
-			result="<a  href="+Num+".aspx target=_blank>"+ZjName+"</a>";
+			result="<a  href="+Num+".aspx target=_blank>"+HttpUtility.HtmlEncode(ZjName)+"</a>";
 			return result;
 		}
 	}

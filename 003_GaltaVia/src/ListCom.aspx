@@ -10,9 +10,9 @@
 		<asp:DataList id="DataList1" runat="server" Width="100%">
 			<ItemTemplate>
 				<table width="100%" border="0" cellpadding="2"><tr>
-					<td width="25%"><a href="ShowCom.aspx?num=<%# DataBinder.Eval(Container.DataItem,"num") %>" target="_blank"><%# Getlink(DataBinder.Eval(Container.DataItem,"ZjName").ToString()) %></a></td>
+					<td width="25%"><a href="ShowCom.aspx?num=<%# DataBinder.Eval(Container.DataItem,"num") %>" target="_blank"><%# HttpUtility.HtmlEncode(Getlink(DataBinder.Eval(Container.DataItem,"ZjName").ToString())) %></a></td>
 					<td width="15%">编号：<%# DataBinder.Eval(Container.DataItem,"num") %></td>
-					<td>经营范围：<%# GetJingYing(DataBinder.Eval(Container.DataItem,"JingYing").ToString()) %></td>
+					<td>经营范围：<%# HttpUtility.HtmlEncode(GetJingYing(DataBinder.Eval(Container.DataItem,"JingYing").ToString())) %></td>
 				</tr></table>
 			</ItemTemplate>
 		</asp:DataList>

@@ -155,7 +155,7 @@ namespace GaltaVia
 		{
 			string str="";
 			Address=Tool.GetStringFormat(Address,17);
-			str="<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+Address+"</a>";
+			str="<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 			return str;
 		}
 

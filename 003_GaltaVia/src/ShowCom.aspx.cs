@@ -86,14 +86,14 @@ namespace GaltaVia
 
 			if(dr.Read())
 			{
-				UserName.Text=dr["UserName"].ToString();
-				UserMail.Text=dr["UserMail"].ToString();
-				Tel1.Text=dr["tel1"].ToString();
-				Address.Text=dr["Address"].ToString();
-				Info.Text=dr["Info"].ToString();
-				JingYing.Text=dr["JingYing"].ToString();
-				SelfTitle.Text=dr["SelfTitle"].ToString();
-				SelfContent.Text=dr["SelfContent"].ToString();
+				UserName.Text=HttpUtility.HtmlEncode(dr["UserName"].ToString());
+				UserMail.Text=HttpUtility.HtmlEncode(dr["UserMail"].ToString());
+				Tel1.Text=HttpUtility.HtmlEncode(dr["tel1"].ToString());
+				Address.Text=HttpUtility.HtmlEncode(dr["Address"].ToString());
+				Info.Text=HttpUtility.HtmlEncode(dr["Info"].ToString());
+				JingYing.Text=HttpUtility.HtmlEncode(dr["JingYing"].ToString());
+				SelfTitle.Text=HttpUtility.HtmlEncode(dr["SelfTitle"].ToString());
+				SelfContent.Text=HttpUtility.HtmlEncode(dr["SelfContent"].ToString());
 				ViewState["UserId"]=dr["UserId"].ToString();
 				ViewState["Logo"]=dr["Logo"].ToString();
 				ViewState["ZjName"]=dr["ZjName"].ToString();

@@ -74,7 +74,7 @@ namespace GaltaVia
 				OleDbDataReader dr=obj.GetDataReader(SQL);
 				if(dr.Read())
 				{
-					Address.Text=dr["Address"].ToString();
+					Address.Text=HttpUtility.HtmlEncode(dr["Address"].ToString());
 					AddTime.Text=dr["AddTime"].ToString();
 					ShiName.Text=dr["ShiName"].ToString();
 					Area.Text=dr["Area"].ToString();

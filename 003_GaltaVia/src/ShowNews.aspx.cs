@@ -92,7 +92,7 @@ namespace GaltaVia
 			dr.Close();
 			if(IsVip=="1")
 			{
-				UserName.Text="<a href="+Num+".aspx target=_blank><font color=red>"+ZjName+"</font></a>";
+				UserName.Text="<a href="+Num+".aspx target=_blank><font color=red>"+HttpUtility.HtmlEncode(ZjName)+"</font></a>";
 				Panel1.Visible=true;
 			}
 		}

@@ -45,7 +45,7 @@ namespace GaltaVia.UserControls
 		public string Getlink(string Address,string InfoID){
 			string sReturn="";
 			Address=Tool.GetStringFormat(Address, 17);
-			sReturn="<a  href=House_"+InfoID+".aspx target=_blank>"+Address+"</a>";
+			sReturn="<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 			return sReturn;
 		}
 		#endregion

@@ -46,7 +46,7 @@ namespace GaltaVia.UserControls
 		{
 			string sReturn="";
 			Address=Tool.GetStringFormat(Address, 17);
-			sReturn="<a  href=House_"+InfoID+".aspx target=_blank>"+Address+"</a>";
+			sReturn="<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 			return sReturn;
 		}
 		#endregion

@@ -50,7 +50,7 @@ namespace GaltaVia.UserControls
 			OleDbDataReader dr=obj.GetDataReader("select * from Megs where ItemID="+ItemID+" and UserId='"+UserId.Replace("'","''")+"'");
 			if(dr.Read())
 			{
-				Title.Text=dr["Title"].ToString();
+				Title.Text=HttpUtility.HtmlEncode(dr["Title"].ToString());
 				Content.Text=Tool.TextToHtml(dr["Content"].ToString());
 				AddTime.Text=Tool.GetDate(dr["AddTime"].ToString(),4);
 			}

@@ -55,7 +55,7 @@ namespace GaltaVia.UserControls
       string sReturn="";
       Title=Tool.GetStringFormat(Title, 25);
      
-      sReturn="<a class=n1 href=?p=MegShow&ItemID="+ItemID+" target=_self>"+Title+"</a>";
+      sReturn="<a class=n1 href=?p=MegShow&ItemID="+ItemID+" target=_self>"+HttpUtility.HtmlEncode(Title)+"</a>";
       return sReturn;
     }
     public string GetIsRead(string IsRead){

@@ -153,7 +153,7 @@ namespace GaltaVia.UserControls
             // The address is shortened by Tool.GetStringFormat with length 17, then links to
             // ShowHouse.aspx in a new window.
             Address = Tool.GetStringFormat(Address, 17);
-            a = "<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+Address+"</a>";
+            a = "<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
             return a;
         }
         #endregion
