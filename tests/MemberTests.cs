@@ -60,6 +60,8 @@ public class MemberTests(Site site)
 		}
 
 		var c = new WebForm(site);
+		c.Get("/reg_more.aspx");
+		Assert.Equal("请先选择一个会员类型！", Alert(c));
 		c.Get("/reg_more.aspx?HyType=1");
 		c.Post(new() { ["UserId"] = first, ["Button2"] = "检查用户名" });
 		Assert.Equal("这个用户名已被占用了！", Alert(c));
@@ -117,7 +119,7 @@ public class MemberTests(Site site)
 		var b = Members.Register(site, user, 1);
 		b.Get("/User.aspx?p=UserEdit");
 		Assert.Contains("value=\"" + user + "@example.cn\"", b.Html);
-		string sex = Regex.Match(b.Html, "name=\"([^\"]*)\" value=\"Radio2\"").Groups[1].Value;
+		string sex = Regex.Match(b.Html, "value=\"Radio2\"[^>]*name=\"([^\"]*)\"").Groups[1].Value;
 		b.Post(new() { [N(b, "UserName")] = "王五", [N(b, "UserMail")] = "w5@example.cn", [N(b, "City")] = "沈阳", [sex] = "Radio2", [N(b, "Button2")] = "修改" });
 		Assert.Equal("信息已经修改成功！", Alert(b));
 		Assert.Equal("王五|w5@example.cn|沈阳|女", site.Sql("select UserName,UserMail,City,Sex from UserMain where UserId='" + user + "'"));
@@ -190,10 +192,11 @@ public class MemberTests(Site site)
 		string user = NewUser("m");
 		var b = Members.Register(site, user, 1);
 		for (int i = 1; i <= 10; i++)
-			site.Sql("insert into Megs(UserId,Title,Content,IsRead,AddTime) values ('" + user + "','mem短信" + i + "','内容" + i + "',0,'2099-01-01 00:00:" + (10 + i) + "')");
+			site.Sql("insert into Megs(UserId,Title,Content,IsRead,AddTime) values ('" + user + "','mem短信" + i + (i == 1 ? "&" : "") + "','内容" + i + "',0,'2099-01-01 00:00:" + (10 + i) + "')");
 		b.Get("/User.aspx?p=MyMegs");
 		Assert.Contains("mem短信10", b.Html);
 		Assert.DoesNotContain("欢迎加入", b.Html);
+		Assert.Contains(">mem短信1&amp;</a>", b.Html);
 		// The welcome message is the oldest: it is on page 2, which the pager reaches.
 		b.Post(new(), Target(b.Html, "AspNetPager1"), "2");
 		Assert.Contains("欢迎加入 GaltaVia", b.Html);
@@ -203,6 +206,8 @@ public class MemberTests(Site site)
 
 		b.Get("/User.aspx?p=MegShow&ItemID=" + item);
 		Assert.Contains("欢迎您注册成为本站会员", b.Text);
+		b.Get("/User.aspx?p=MegShow&ItemID=" + site.Sql("select ItemID from Megs where UserId='" + user + "' and Title='mem短信1&'"));
+		Assert.Contains(">mem短信1&amp;<", b.Html);
 		Assert.Equal("1", site.Sql("select IsRead from Megs where ItemID=" + item));
 
 		b.Get("/User.aspx?p=MyMegs");

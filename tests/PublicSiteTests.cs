@@ -40,7 +40,7 @@ public class PublicSiteTests(Site site)
 	public void EachHouseListShowsItsOwnTypeAndPages()
 	{
 		var ids = new string[5];
-		for (int t = 1; t <= 4; t++) ids[t] = Listing(t, "pub东区", "pub类型" + t, 100);
+		for (int t = 1; t <= 4; t++) ids[t] = Listing(t, "pub东区", "pub类型&" + t, 100);
 		string hidden = Listing(1, "pub东区", "pub隐藏", 100, show: 0);
 		for (int i = 1; i <= 10; i++) Listing(1, "pub东区", "pub旧" + i, 100, ago: i);
 
@@ -50,6 +50,7 @@ public class PublicSiteTests(Site site)
 			b.Get("/HouseList" + t + ".aspx");
 			for (int o = 1; o <= 4; o++)
 				Assert.Equal(t == o, b.Html.Contains("href=House_" + ids[o] + ".aspx"));
+			Assert.Contains(">pub类型&amp;" + t + "</a>", b.Html);
 			Assert.DoesNotContain("House_" + hidden + ".aspx", b.Html);
 		}
 		Assert.Contains("共" + site.Sql("select count(*) from BuyInfo where IsShow=1 and InfoType=1") + "条", b.Html);
@@ -61,7 +62,7 @@ public class PublicSiteTests(Site site)
 	{
 		site.Sql("insert into Shi (ShiName,Sort) values ('pub搜索区',951)");
 		string shi = site.Sql("select ShiID from Shi where ShiName='pub搜索区'");
-		var ids = Enumerable.Range(0, 12).Select(i => Listing(1, "pub搜索区", "pub搜" + i, 100 * (i + 1), ago: i)).ToArray();
+		var ids = Enumerable.Range(0, 12).Select(i => Listing(1, "pub搜索区", "pub搜&" + i, 100 * (i + 1), ago: i)).ToArray();
 		Listing(1, "pub东区", "pub搜他区", 600);
 		Listing(2, "pub搜索区", "pub搜出售", 600);
 
@@ -71,6 +72,7 @@ public class PublicSiteTests(Site site)
 		b.Post(new() { ["SiteSearch1$InfoType"] = "1", ["SiteSearch1$dropArea"] = shi, ["SiteSearch1$HuXi"] = "", ["SiteSearch1$Price"] = "500,1000", ["SiteSearch1$Area"] = "", ["SiteSearch1$Button1"] = "搜索" });
 		Assert.Contains("/Search.aspx?", b.Url);
 		Assert.Equal(ids[4..9], Links(b.Html, "href=ShowHouse.aspx\\?InfoID=(\\d+) "));
+		Assert.Contains(">pub搜&amp;4</a>", b.Html);
 		Assert.Contains("价格 元/月", b.Text);
 
 		// Twelve matches: the pager counts those, not every listing of the type, and turns pages.
@@ -90,12 +92,12 @@ public class PublicSiteTests(Site site)
 	{
 		site.Sql("insert into UserMain (UserId,HyType,IsVip,num,ZjName) values ('pubOwner',2,1,9500001,'pub房东中介')");
 		site.Sql("insert into HuXi (HuXiName,Sort) values ('pub三室',951); insert into fangType (fangTypeName,Sort) values ('pub公寓',951)");
-		string id = Listing(1, "pub东区", "pub房源页", 800, user: "pubOwner");
+		string id = Listing(1, "pub东区", "pub房源&页", 800, user: "pubOwner");
 		site.Sql("update BuyInfo set HuxiID=(select HuXiID from HuXi where HuXiName='pub三室'),FangTypeID=(select fangTypeID from fangType where fangTypeName='pub公寓') where InfoID=" + id);
 
 		var b = new WebForm(site);
 		b.Get("/House_" + id + ".aspx");
-		foreach (string s in new[] { "pub房源页", "pub东区", "pub三室", "pub公寓", "024-5550001", "139-5550002", "元/月", "诚信认证" })
+		foreach (string s in new[] { "pub房源&amp;页", "pub东区", "pub三室", "pub公寓", "024-5550001", "139-5550002", "元/月", "诚信认证" })
 			Assert.Contains(s, b.Text);
 		Assert.Contains("href=9500001.aspx", b.Html);
 		Assert.Contains("href=\"AddFav.aspx?InfoID=" + id + "\"", b.Html);
@@ -112,7 +114,7 @@ public class PublicSiteTests(Site site)
 	[Fact]
 	public void NewsListPagesItsClassAndAnArticleCountsItsReadAndLinksItsAgency()
 	{
-		site.Sql("insert into UserMain (UserId,HyType,IsVip,num,ZjName) values ('pubNewsAg',2,1,9500002,'pub新闻中介')");
+		site.Sql("insert into UserMain (UserId,HyType,IsVip,num,ZjName) values ('pubNewsAg',2,1,9500002,'pub新闻&中介')");
 		string News(int cls, string title, int show = 1, int ago = 0) => Id(
 			"insert into News (ClassID,Title,Content,UserID,IsShow,ReadSum,AddTime) values (" + cls + ",'" + title + "','<p>" + title + "正文</p>','pubNewsAg'," + show + ",0,datetime('now','localtime','-" + ago + " seconds'))");
 		var one = Enumerable.Range(0, 11).Select(i => News(1, "pub动态" + i, ago: i)).ToArray();
@@ -128,11 +130,14 @@ public class PublicSiteTests(Site site)
 		Assert.Contains("News_" + two + ".aspx", b.Html); // in the box of class 2
 		Assert.DoesNotContain("News_" + hidden + ".aspx", b.Html);
 		PagesOfTen(b, "href=\"News_(\\d+)\\.aspx\"", List);
+		// With no class asked for, the list is empty.
+		b.Get("/Newslist.aspx");
+		Assert.Contains("共0条", b.Html);
 
 		b.Get("/News_" + one[0] + ".aspx");
 		Assert.Contains("pub动态0正文", b.Text);
 		Assert.Contains("href=9500002.aspx", b.Html);
-		Assert.Contains("pub新闻中介", b.Text);
+		Assert.Contains("pub新闻&amp;中介", b.Text);
 		Assert.Equal("1", site.Sql("select ReadSum from News where NewsID=" + one[0]));
 	}
 
@@ -152,26 +157,30 @@ public class PublicSiteTests(Site site)
 	public void AgenciesAndCompaniesAreListedByPagesAndHaveTheirOwnPages()
 	{
 		site.Sql(string.Join(";", Enumerable.Range(0, 11).Select(i =>
-			"insert into UserMain (UserId,HyType,IsVip,num,ZjName,JingYing,ReadSum,LoginTime) values ('pubAg" + i + "',2,1," + (9500100 + i) + ",'pub中介" + i + "','pub二手房',0,datetime('now','localtime','-" + i + " seconds'))")));
+			"insert into UserMain (UserId,HyType,IsVip,num,ZjName,JingYing,ReadSum,LoginTime) values ('pubAg" + i + "',2,1," + (9500100 + i) + ",'pub中介&" + i + "','pub二手&房',0,datetime('now','localtime','-" + i + " seconds'))")));
 		site.Sql("insert into UserMain (UserId,HyType,IsVip,num,ZjName,LoginTime) values ('pubAgNo',2,0,9500200,'pub未认证',datetime('now','localtime'))");
-		site.Sql("insert into UserMain (UserId,HyType,IsVip,num,ZjName,JingYing,UserName,LoginTime) values ('pubCo',3,1,9500300,'pub公司','pub开发','pub联系人',datetime('now','localtime'))");
+		site.Sql("insert into UserMain (UserId,HyType,IsVip,num,ZjName,JingYing,UserName,LoginTime) values ('pubCo',3,1,9500300,'pub公司','pub开&发','pub联系人',datetime('now','localtime'))");
 		var rent = Enumerable.Range(0, 11).Select(i => Listing(1, "pub东区", "pub中介租" + i, 800, user: "pubAg0", ago: i)).ToArray();
-		string sale = Listing(2, "pub东区", "pub中介售", 90, user: "pubAg0");
+		string sale = Listing(2, "pub东区", "pub中介&售", 90, user: "pubAg0");
 
 		var b = new WebForm(site);
 		b.Get("/ListAgency.aspx");
-		Assert.Contains("href=9500100.aspx", b.Html);
+		Assert.Contains("href=9500100.aspx target=_blank>pub中介&amp;0<", b.Html);
+		Assert.Contains("pub二手&amp;房", b.Html);
 		Assert.DoesNotContain("pub未认证", b.Html);
 		Assert.DoesNotContain("pub公司", b.Html);
 		PagesOfTen(b, "href=(\\d+)\\.aspx");
 
 		b.Get("/ListCom.aspx");
 		Assert.Contains("href=\"ShowCom.aspx?num=9500300\"", b.Html);
-		Assert.DoesNotContain("pub中介0", b.Html);
+		Assert.Contains("pub开&amp;发", b.Html);
+		Assert.DoesNotContain("pub中介&", b.Html);
 
 		// The member page: profile, sale and rent lists (each paged), and a read counted.
 		b.Get("/9500100.aspx");
-		Assert.Contains("pub中介0", b.Text);
+		Assert.Contains("pub中介&amp;0", b.Text);
+		Assert.Contains("pub二手&amp;房", b.Html);
+		Assert.Contains(">pub中介&amp;售</a>", b.Html);
 		Assert.Contains("InfoID=" + sale + " ", b.Html);
 		Assert.Contains("InfoID=" + rent[0] + " ", b.Html);
 		Assert.DoesNotContain("InfoID=" + rent[10] + " ", b.Html);
@@ -185,7 +194,7 @@ public class PublicSiteTests(Site site)
 		Assert.Contains("pub公司", b.Text);
 		Assert.DoesNotContain("出售房源", b.Text);
 		b.Get("/ShowCom.aspx?num=9500300");
-		foreach (string s in new[] { "pub公司", "pub开发", "pub联系人" })
+		foreach (string s in new[] { "pub公司", "pub开&amp;发", "pub联系人" })
 			Assert.Contains(s, b.Text);
 	}
 }

@@ -14,7 +14,7 @@ namespace GaltaVia
 	{
 		protected DataBase obj =new DataBase();
 		protected System.Web.UI.WebControls.DataList DataList1;
-		protected string ClassID="";
+		protected string ClassID="0";
 		public string ClassName="";
 		protected WebControlForLcy.AspNetPager AspNetPager1;
 		

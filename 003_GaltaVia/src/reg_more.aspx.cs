@@ -46,7 +46,7 @@ namespace GaltaVia
 		{
 			if(Request.QueryString["HyType"] == null)
 			{
-				Response.Write(Tool.java_jump_page("请先选择一个会员类型！",Request.UrlReferrer.ToString()));
+				Response.Write(Tool.java_jump_page("请先选择一个会员类型！",Request.UrlReferrer==null?"index.aspx":Request.UrlReferrer.ToString()));
 			}
 		}
 		#region Web 窗体设计器生成的代码
