@@ -117,7 +117,7 @@ namespace GaltaVia
                 UserId = context.Session["CardID"].ToString();
             else
             {
-                string sDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+                string sDate = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + context.Session.SessionID;
                 UserId = sDate;
                 context.Session["CardID"] = sDate;
             }
@@ -135,7 +135,7 @@ namespace GaltaVia
             string[] returnValue = new string[8];
 
             string file = System.Web.HttpContext.Current.Request.PhysicalApplicationPath + @"Xml\config.config";
-            FileStream fs = new FileStream(file, FileMode.Open);
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
             try
             {
                 XmlDataDocument xmlDoc = new XmlDataDocument();
@@ -173,7 +173,7 @@ namespace GaltaVia
         {
             string ss = "";
             string file = System.Web.HttpContext.Current.Request.PhysicalApplicationPath + @"Xml\config.config";
-            FileStream fs = new FileStream(file, FileMode.Open);
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
             try
             {
                 XmlDataDocument xmlDoc = new XmlDataDocument();
@@ -281,7 +281,7 @@ namespace GaltaVia
         {
             string Title = "";
             string file = System.Web.HttpContext.Current.Request.PhysicalApplicationPath + @"Xml\WelCome.xml";
-            FileStream fs = new FileStream(file, FileMode.Open);
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
 
             try
             {
@@ -309,7 +309,7 @@ namespace GaltaVia
         {
             string Content = "";
             string file = System.Web.HttpContext.Current.Request.PhysicalApplicationPath + @"Xml\WelCome.xml";
-            FileStream fs = new FileStream(file, FileMode.Open);
+            FileStream fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.Read);
             try
             {
                 XmlDataDocument xmlDoc = new XmlDataDocument();
