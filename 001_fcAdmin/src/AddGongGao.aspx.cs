@@ -107,7 +107,7 @@ namespace fc.Admin{
 			else
 			{
 				Random rd=new Random();
-				string gid=rd.Next(10,99).ToString()+DateTime.Now.ToString("yyyymmddhhMMss");
+				string gid=rd.Next(10,99).ToString()+DateTime.Now.ToString("yyyyMMddHHmmss");
                 sql = "INSERT INTO GongGao (GID,Title,Content,AddTime) VALUES ('" + gid + "','" + Title.Text.Replace("'", "''") + "','" + Content.Text.Replace("'", "''") + "','" + DateTime.Now + "')";
 			}
             obj.SqlFunction(sql);
