@@ -62,7 +62,7 @@ public class AgencyComTests(Site site)
 			b.Post(new() { [N(b, "Button1")] = "上传" }, upload: (N(b, "File1"), "logo.png", new byte[] { 1, 2, 3 }));
 			Assert.Equal("上传成功!", Alert(b));
 			string logo = site.Sql("select Logo from UserMain where UserId='" + user + "'");
-			Assert.Matches(@"^\d{14}\.jpg$", logo);
+			Assert.Matches(@"^\d{14}[0-9a-f]{32}\.jpg$", logo);
 			Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(site.Root, "003_GaltaVia/src/UpLoad", logo)));
 			b.Get("/" + host + ".aspx?p=" + host + "_Info");
 			Assert.Contains("src=\"/UpLoad/" + logo + "\"", b.Html);

@@ -111,7 +111,7 @@ namespace GaltaVia.UserControls
 			
 			int exI=path.LastIndexOf(".");
 			if(exI> 0)
-				filename =DateTime.Now.ToString("yyyyMMddHHmmss")+".jpg" ;
+				filename =DateTime.Now.ToString("yyyyMMddHHmmss")+Guid.NewGuid().ToString("N")+".jpg" ;
 
 			string strPath=Tool.Path()+"/UpLoad/"+filename;
 

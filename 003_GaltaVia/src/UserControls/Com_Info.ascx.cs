@@ -102,7 +102,7 @@ namespace GaltaVia.UserControls
 			string imgName="";
 			int i=imgpath.LastIndexOf(".");
 			
-			if (i>0)imgName=System.DateTime.Now.ToString("yyyyMMddHHmmss")+".jpg";
+			if (i>0)imgName=System.DateTime.Now.ToString("yyyyMMddHHmmss")+System.Guid.NewGuid().ToString("N")+".jpg";
 			string path=Tool.Path()+"/UpLoad/"+imgName;
 			if (imgName==null||imgName=="")
 				Response.Write(Tool.java_page("请选择文件!"));
