@@ -96,7 +96,7 @@ namespace GaltaVia.UserControls
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
 			string sex ="";
-			if(Radio1.Checked)sex = "男";else sex ="女";
+			if(Radio1.Checked)sex = "男";else if(Radio2.Checked)sex ="女";else sex = Convert.ToString(this.ViewState["sex"]);
 				string strsql;
 
 				strsql="UPDATE UserMain SET UserName='"+SqlStr(UserName.Value)+"',UserMail='"+SqlStr(UserMail.Value) +"',tel1='"+SqlStr(HomePhone.Value)+"',tel2='"+SqlStr(Mobile.Value)+"',UserQQ='"+SqlStr(UserQQ.Value)+"',UserMSN='"+SqlStr(UserMSN.Value)+"',Country='"+SqlStr(Country.Value) +"',Province='"+SqlStr(Province.Value) +"',City='"+SqlStr(City.Value) +"',Sex='"+sex+"',ReMark='"+SqlStr(ReMark.Value)+"'  WHERE UserId='"+SqlStr(UserId)+"'";

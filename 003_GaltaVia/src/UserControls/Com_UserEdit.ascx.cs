@@ -85,7 +85,7 @@ namespace GaltaVia.UserControls
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
 				string sex="";
-				if (Radio1.Checked)sex="男";else sex="女";
+				if (Radio1.Checked)sex="男";else if (Radio2.Checked)sex="女";else sex=Convert.ToString(ViewState["sex"]);
 			string str="UPDATE UserMain SET UserName='"+this.UserName.Value.Replace("'","''")+"',UserMail='"+this.UserMail.Value.Replace("'","''")+"',tel1='"+this.HomePhone.Value.Replace("'","''")+"',tel2='"+this.Mobile.Value.Replace("'","''")+"',UserQQ='"+this.UserQQ.Value.Replace("'","''")+"',UserMSN='"+this.UserMSN.Value.Replace("'","''")+"',Country='"+this.Country.Value.Replace("'","''")+"',Province='"+this.Province.Value.Replace("'","''")+"',City='"+this.City.Value.Replace("'","''")+"',Sex='"+sex+"',ReMark='"+this.ReMark.Value.Replace("'","''")+"'  WHERE UserId='"+this.UserId.Replace("'","''")+"'";
 			obj.SqlFunction(str);
 			Response.Write(Tool.java_page("信息已经修改成功！"));

@@ -100,8 +100,10 @@ namespace GaltaVia.UserControls
 			string sex="";
 			if (Radio1.Checked==true)
 				sex="男";
-			else 
+			else if (Radio2.Checked==true)
 				sex="女";
+			else
+				sex=Convert.ToString(ViewState["sex"]);
 			string SqlStr;
 			SqlStr="UPDATE UserMain SET UserName='" +
 				   SqlText(UserName.Value)+
