@@ -96,6 +96,7 @@ namespace GaltaVia.UserControls
 
 		private void OkButton_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			// The checks run in order: pending, then approved, then whether the number is free. An
 			// application is written only when the state is neither -1 nor 1.
 			if(this.GetSate() == -1)
@@ -108,8 +109,8 @@ namespace GaltaVia.UserControls
 			}
 			else if(!ch(this.Num.Text))
 			{
-				// IsVip -1 marks the application as under review. Convert.ToInt32 throws if the
-				// box text is not an integer.
+				// IsVip -1 marks the application as under review. The validators keep out box text
+				// that is not an integer, which Convert.ToInt32 would throw on.
 				string strSQL ="UPDATE UserMain SET IsVip=-1,Num="+Convert.ToInt32(Num.Text)+" where UserId='"+UserId.Replace("'","''")+"'";
 				obj.SqlFunction(strSQL);				
 				// The page is reloaded from RawUrl because Bind runs only on a first load, so a
@@ -167,6 +168,7 @@ namespace GaltaVia.UserControls
 		/// </summary>
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid) return;
 			if(!ch(Num.Text))
 				Response.Write(Tool.java_page("这个号码可以使用！"));					
 			else

@@ -81,6 +81,7 @@ namespace GaltaVia.UserControls
 
 		private void OkButton_Click(object sender, System.EventArgs e)
 		{
+			if (!Page.IsValid) return;
 			if (GetSate()==-1)
 				Response.Write(Tool.java_page("信息已经申请过了，不用重复提交！"));
 			else if (GetSate()==1)
@@ -124,6 +125,7 @@ namespace GaltaVia.UserControls
 		}
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
+			if (!Page.IsValid) return;
 			if (!ch(Num.Text))
 				Response.Write(Tool.java_page("这个号码可以使用！"));
 			else
