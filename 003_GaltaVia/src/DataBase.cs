@@ -109,7 +109,15 @@ namespace GaltaVia
             {
                 throw new Exception("Error in CGaltaVia:GetDataReader()-> " + ex.ToString());
             }
-            return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            try
+            {
+                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+            }
+            catch
+            {
+                conn.Close();
+                throw;
+            }
         }
         //**************************
         //函 数 名 称：GetDataSet
