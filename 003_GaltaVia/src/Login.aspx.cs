@@ -64,7 +64,7 @@ namespace GaltaVia
 				bll.Login(LoginStr);
 				bll.GetLoginTime(Convert.ToString(Session["UserId"]));
 				
-				Response.Redirect(Convert.ToString(this.ViewState["url"]));
+				Response.Redirect(this.ViewState["url"]==null?"Default.aspx":Convert.ToString(this.ViewState["url"]));
 				
 			}
 			else
