@@ -81,7 +81,7 @@ namespace GaltaVia.UserControls
 					obj.SqlFunction(sql);
 				} 
 			} 
-			AspNetPager1.RecordCount=obj.RecordCount("SELECT count(InfoID) FROM Fav where UserId='"+SqlText(UserId)+"' ");
+			AspNetPager1.RecordCount=obj.RecordCount("SELECT count(InfoID) FROM Fav where UserId=?",UserId);
 			this.BindData();
 		}
 		private void AspNetPager1_PageChanged(object src, PageChangedEventArgs e)
