@@ -69,8 +69,7 @@ namespace AspWebControl
 		protected override void Render(HtmlTextWriter output)
 		{
 			StringBuilder sb=new StringBuilder();
-			DatePickerMode mode=DatePickerMode.Date;
-			mode=this.CalendarMode;
+			DatePickerMode mode=this.CalendarMode;
 			
 			string year="";
 			string month="";
@@ -139,7 +138,6 @@ namespace AspWebControl
 			
 				sb.Append("<input" + ( this.ReadOnly?" disabled":"" ) + " id=\"" + this.UniqueID + "_day\" name=\"" + this.UniqueID + "_day\" class=DPDay type=text value=\"" + day + "\" size=2 maxlength=2 onfocus=\"return dp_focus('day');\"  onkeypress=\"return KeyFilter('number');\" onkeydown=\"return dp_keyDown('day');\" onchange=\"dp_change();\" onblur=\"dp_blur();\">\n" );
 			
-				sb.Append("");
 				if( ( mode & DatePickerMode.Time ) == DatePickerMode.Time )
 				{
 					// space
@@ -197,11 +195,11 @@ namespace AspWebControl
 					{
 						// Minute options step by five: i = 0 to 11 gives 00, 05, up to 55. A
 						// minute such as 7 never appears, so it renders unselected.
-						int q = i*5;
-						string minv = q < 10 ? "0" + q.ToString(): q.ToString();
+						int minute = i*5;
+						string minv = minute < 10 ? "0" + minute.ToString(): minute.ToString();
 						// Option values carry a leading colon, for example ":05".
 						sb.Append( "<option value=\":" + minv + "\"" );
-						if( min == q.ToString() )
+						if( min == minute.ToString() )
 							sb.Append( " selected" );
 						sb.Append( ">:" + minv + "</option>" );
 					}
