@@ -115,7 +115,7 @@ namespace fc.Admin{
 		}		
 		private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			switch(((CommandEventArgs)e).CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from GongGao where GID='"+DataGrid1.DataKeys[e.Item.ItemIndex]+"'");

@@ -18,7 +18,7 @@ namespace fc.Admin{
 	{
         protected WebControlForLcy.ConfirmLinkButton ConfirmLinkButton1;
 		protected System.Web.UI.HtmlControls.HtmlInputText Title;
-		protected string q="";
+		protected string fileName="";
 		protected System.Web.UI.WebControls.Label Info;
 		protected FredCK.FCKeditorV2.FCKeditor FCKeditor1;
 		
@@ -26,7 +26,7 @@ namespace fc.Admin{
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			
-			q=Request.QueryString["Title"];
+			fileName=Request.QueryString["Title"];
             if (!IsPostBack)
                 Bind();
 		}
@@ -63,7 +63,7 @@ namespace fc.Admin{
 
 		public void Bind()
 		{
-			string strPath=MapPagePath(q);				
+			string strPath=MapPagePath(fileName);				
 			StreamReader sr=new StreamReader(strPath,System.Text.Encoding.GetEncoding("GB2312"));
 			string strLine=sr.ReadToEnd();
             FCKeditor1.Value=strLine;
@@ -73,9 +73,8 @@ namespace fc.Admin{
 	
 		private void ConfirmLinkButton1_Click(object sender, System.EventArgs e)
 		{
-			string PhyUrl=this.Page.Request.PhysicalApplicationPath;
             string strText = Server.HtmlDecode(FCKeditor1.Value);
-			string strPath=MapPagePath(q);			
+			string strPath=MapPagePath(fileName);			
 			StreamWriter sw=new StreamWriter(strPath,false,System.Text.Encoding.GetEncoding("GB2312"));			
 			sw.Write(strText);
 			sw.Close();

@@ -18,14 +18,14 @@ namespace fc.Admin{
         protected WebControlForLcy.ConfirmLinkButton ConfirmLinkButton1;
 		protected System.Web.UI.HtmlControls.HtmlInputText Title;
 		protected System.Web.UI.HtmlControls.HtmlTextArea Content;
-		protected string q="";
+		protected string fileName="";
 		protected System.Web.UI.WebControls.Label Info;
 		
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			
-			q=Request.QueryString["Title"];
+			fileName=Request.QueryString["Title"];
             if (!IsPostBack)
                 Bind();
 
@@ -64,7 +64,7 @@ namespace fc.Admin{
 
 		public void Bind()
 		{
-			string strPath=MapPagePath(q);				
+			string strPath=MapPagePath(fileName);				
 			StreamReader sr=new StreamReader(strPath,System.Text.Encoding.GetEncoding("GB2312"));
 			string strLine=sr.ReadToEnd();
 			Content.Value=strLine;
@@ -74,9 +74,8 @@ namespace fc.Admin{
 	
 		private void ConfirmLinkButton1_Click(object sender, System.EventArgs e)
 		{
-			string PhyUrl=this.Page.Request.PhysicalApplicationPath;
 			string strText=Server.HtmlDecode(Content.Value);
-			string strPath=MapPagePath(q);			
+			string strPath=MapPagePath(fileName);			
 			StreamWriter sw=new StreamWriter(strPath,false,System.Text.Encoding.GetEncoding("GB2312"));			
 			sw.Write(strText);
 			sw.Close();

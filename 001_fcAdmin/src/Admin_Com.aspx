@@ -15,7 +15,7 @@
 		<asp:BoundColumn DataField="UserMail" HeaderText="电子邮件" />
 		<asp:BoundColumn DataField="RegTime" HeaderText="注册时间" />
 		<asp:TemplateColumn HeaderText="信息">
-			<ItemTemplate><a href="<%# GetType(DataBinder.Eval(Container.DataItem,"UserId").ToString(),DataBinder.Eval(Container.DataItem,"HyType").ToString()) %>">查看信息</a></ItemTemplate>
+			<ItemTemplate><a href="<%# GetInfoListUrl(DataBinder.Eval(Container.DataItem,"UserId").ToString(),DataBinder.Eval(Container.DataItem,"HyType").ToString()) %>">查看信息</a></ItemTemplate>
 		</asp:TemplateColumn>
 		<asp:TemplateColumn HeaderText="操作">
 			<ItemTemplate><asp:LinkButton id="LinkButton2" runat="server" CommandName="Delete">删除</asp:LinkButton></ItemTemplate>

@@ -87,7 +87,7 @@ namespace fc.Admin{
 		private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			int ID=Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
-			switch(((CommandEventArgs)e).CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from UserMain where id="+ID+"");
@@ -106,7 +106,7 @@ namespace fc.Admin{
 				url="../Admin/Admin_User_more.aspx?UserId="+UserId;
 			return url;
 		}
-		public string GetType(string UserId,string HyType)
+		public string GetInfoListUrl(string UserId,string HyType)
 		{
 			string url="";
 			if(HyType=="1")

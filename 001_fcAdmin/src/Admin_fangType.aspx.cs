@@ -94,7 +94,7 @@ namespace fc.Admin{
 		private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
 			int ID=Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
-			switch(((CommandEventArgs)e).CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from fangType where fangTypeID="+ID+"");					

@@ -106,7 +106,7 @@ namespace fc.AddAdmin{
 			}
 			else
 			{
-				if(!ch(this.Admin.Value.Trim()))
+				if(!AdminExists(this.Admin.Value.Trim()))
 				{
                     sql = "INSERT INTO Admin (Admin,Pwd) VALUES ('" + this.Admin.Value.Trim().Replace("'", "''") + "','" + _Pwd + "')";
 					obj.SqlFunction(sql);
@@ -120,12 +120,9 @@ namespace fc.AddAdmin{
 			this.Pwd.Value="";
 		}
 
-		public bool ch(string Admin)
+		public bool AdminExists(string Admin)
 		{
-			bool ret=false;
-			if(obj.IsExist("select Admin from admin where admin='"+(Admin==null?"":Admin.Replace("'","''"))+"'"))
-				ret=true;
-			return ret;
+			return obj.IsExist("select Admin from admin where admin='"+(Admin==null?"":Admin.Replace("'","''"))+"'");
 		}
 
 		protected void myDataGrid_OnItemDataBound(object sender, DataGridItemEventArgs e)
@@ -139,7 +136,7 @@ namespace fc.AddAdmin{
 
 		private void DataGrid1_ItemCommand(object source, System.Web.UI.WebControls.DataGridCommandEventArgs e)
 		{
-			switch(((CommandEventArgs)e).CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from Admin where AdminID="+(int)DataGrid1.DataKeys[e.Item.ItemIndex]+"");
