@@ -21,37 +21,25 @@ namespace GaltaVia
         {
             HttpContext context = HttpContext.Current;
 
-            bool result = false;
-            if ((context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != ""))
-                result = true;
-            return result;
+            return (context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != "");
         }
         public bool IsHy_1()
         {
             HttpContext context = HttpContext.Current;
 
-            bool result = false;
-            if ((context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != "") && (Convert.ToString(context.Session["HyType"]) == "1"))
-                result = true;
-            return result;
+            return (context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != "") && (Convert.ToString(context.Session["HyType"]) == "1");
         }
         public bool IsHy_2()
         {
             HttpContext context = HttpContext.Current;
 
-            bool result = false;
-            if ((context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != "") && (Convert.ToString(context.Session["HyType"]) == "2"))
-                result = true;
-            return result;
+            return (context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != "") && (Convert.ToString(context.Session["HyType"]) == "2");
         }
         public bool IsHy_3()
         {
             HttpContext context = HttpContext.Current;
 
-            bool result = false;
-            if ((context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != "") && (Convert.ToString(context.Session["HyType"]) == "3"))
-                result = true;
-            return result;
+            return (context.Session["UserId"] != null) && (Convert.ToString(context.Session["UserId"]) != "") && (Convert.ToString(context.Session["HyType"]) == "3");
         }
         /// <summary>
         /// 用户登陆
@@ -70,7 +58,7 @@ namespace GaltaVia
             {
                 context.Session["UserId"] = myReader["UserId"].ToString();
                 context.Session["HyType"] = myReader["HyType"].ToString();
-                result = true; ;
+                result = true;
             }
             myReader.Close();
             return result;

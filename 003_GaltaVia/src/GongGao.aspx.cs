@@ -47,7 +47,7 @@ namespace GaltaVia
 		#region 读取数据
 		public void Bind()
 		{
-			OleDbDataReader dr=obj.GetDataReader("select * from GongGao where GID=?",Convert.ToString(Request.QueryString["GID"]));
+			OleDbDataReader dr=obj.GetDataReader("select * from GongGao where GID=?",Request.QueryString["GID"]);
 			if(dr.Read())
 			{
 				Title.Text=dr["Title"].ToString();

@@ -89,10 +89,8 @@ namespace GaltaVia
 		}
 		public string Getlink(string Address,string InfoID)
 		{
-			string result="";
 			Address=Tool.GetStringFormat(Address,17);
-			result="<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
-			return result;
+			return "<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 		}
 		private void AspNetPager1_PageChanged(object src ,WebControlForLcy.PageChangedEventArgs e)
 		{

@@ -54,17 +54,13 @@ namespace GaltaVia
 		}
 		public string GetJingYing(string JingYing)
 		{
-			string result="";
 			JingYing=Tool.GetStringFormat(JingYing,45);          
-			result=JingYing;
-			return result;
+			return JingYing;
 		}
 		public string Getlink(string ZjName)
 		{
-			string result="";
 			ZjName=Tool.GetStringFormat(ZjName,11);      
-			result=ZjName;
-			return result;
+			return ZjName;
 		}
 		private void AspNetPager1_PageChanged(object src ,WebControlForLcy.PageChangedEventArgs e)
 		{
@@ -73,10 +69,8 @@ namespace GaltaVia
 		}
 		public string Getlink(string ZjName,string Num )
 		{
-			string result="";
 			ZjName=Tool.GetStringFormat(ZjName,10);      
-			result="<a  href="+Num+".aspx target=_blank>"+HttpUtility.HtmlEncode(ZjName)+"</a>";
-			return result;
+			return "<a  href="+Num+".aspx target=_blank>"+HttpUtility.HtmlEncode(ZjName)+"</a>";
 		}
 	}
 }

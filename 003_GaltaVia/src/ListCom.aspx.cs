@@ -61,17 +61,13 @@ namespace GaltaVia
 		}
 		public string GetJingYing(string JingYing)
 		{
-			string result="";
 			JingYing=Tool.GetStringFormat(JingYing,45);          
-			result=JingYing;
-			return result;
+			return JingYing;
 		}
 		public string Getlink(string ZjName)
 		{
-			string result="";
 			ZjName=Tool.GetStringFormat(ZjName,11);      
-			result=ZjName;
-			return result;
+			return ZjName;
 		}
 	}
 }

@@ -58,10 +58,8 @@ namespace GaltaVia
 		}
 		public string Getlink(string Title,string NewsID)
 		{
-			string result="";
 			Title=Tool.GetStringFormat(Title,36);          
-			result=Title;
-			return result;
+			return Title;
 		}
 		public string GetClassName(string ClassID)
 		{

@@ -153,10 +153,8 @@ namespace GaltaVia
 
 		public  string Getlink(string Address,string InfoID)
 		{
-			string str="";
 			Address=Tool.GetStringFormat(Address,17);
-			str="<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
-			return str;
+			return "<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 		}
 
 		#region 读取分页DataList数据

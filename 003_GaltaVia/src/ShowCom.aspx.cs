@@ -71,10 +71,8 @@ namespace GaltaVia
 		}
 		public string Getlink(string Title,string NewsID)
 		{
-			string str="";
 			Title=Tool.GetStringFormat(Title,36);
-			str=Title;
-			return str;
+			return Title;
 		}
 		#endregion 
 

@@ -58,7 +58,7 @@ namespace GaltaVia
 					Title.Text=dr["Title"].ToString();
 					Content.Text=dr["Content"].ToString();
 
-					ViewState["UserID"]=dr["UserID"].ToString();;
+					ViewState["UserID"]=dr["UserID"].ToString();
 				}
 				dr.Close();
 				UpdateReadSum(Convert.ToInt32(Request.QueryString["NewsID"]));

@@ -124,10 +124,8 @@ namespace GaltaVia
 		}
 		public  string GetTitlelink(string Title,string NewsID)
 		{
-			string str="";
 			Title=Tool.GetStringFormat(Title,36);
-			str=Title;
-			return str;
+			return Title;
 		}
 		#endregion 
 	}

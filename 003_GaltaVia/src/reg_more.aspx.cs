@@ -131,10 +131,7 @@ namespace GaltaVia
 		}
 		public bool CheckUser()
 		{
-			bool IsExist=false;                //判断用户名是否已使用  
-			if(obj.IsExist("select UserId from UserMain where UserId='"+SqlStr(UserId.Value.Trim())+"'")==true)
-				IsExist=true;
-			return IsExist;
+			return obj.IsExist("select UserId from UserMain where UserId='"+SqlStr(UserId.Value.Trim())+"'");                //判断用户名是否已使用  
 		}
 
 		private void Button2_Click(object sender, System.EventArgs e)

@@ -73,7 +73,7 @@ namespace GaltaVia.Admin
 		private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
 			int iId=System.Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
-			switch(e.CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from NewsClass where ClassID="+iId+"");

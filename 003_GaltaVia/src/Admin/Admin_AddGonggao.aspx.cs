@@ -98,7 +98,7 @@ namespace GaltaVia.Admin
 
 		private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
-			switch(e.CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from GongGao where GID='"+DataGrid1.DataKeys[e.Item.ItemIndex]+"'");

@@ -98,7 +98,7 @@ namespace GaltaVia.Admin
 		private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
 			int iId=System.Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
-			switch(e.CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from UserMain where id="+iId+"");

@@ -64,14 +64,14 @@ namespace GaltaVia.Admin
 		protected void myDataGrid_OnItemDataBound(object sender,DataGridItemEventArgs e)
 		{
 			
-			if (((LinkButton)e.Item.FindControl("LinkButton2")) != null) 
+			if (e.Item.FindControl("LinkButton2") != null) 
 				((LinkButton)e.Item.FindControl("LinkButton2")).Attributes.Add("onClick","return confirm('是否要删除该纪录吗?');");
 			
 		}
 		private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
 			int key = Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
-			switch(e.CommandName.ToString())
+			switch(e.CommandName)
 			{
 				case "Delete":
 					obj.SqlFunction("delete from Shi where ShiID="+key+"");
@@ -93,7 +93,7 @@ namespace GaltaVia.Admin
 			else
 				SqlStr="INSERT INTO Shi (ShiName,Sort) VALUES ('"+shiName+"',"+Convert.ToInt32(Sort.Value)+")"; 
 			obj.SqlFunction(SqlStr);
-            Response.Redirect(Request.RawUrl.ToString());
+            Response.Redirect(Request.RawUrl);
 		}
 	}
 }

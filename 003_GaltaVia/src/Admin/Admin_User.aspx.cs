@@ -72,7 +72,7 @@ namespace GaltaVia.Admin
         {
             int Id;
             Id = Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
-            switch (((System.Web.UI.WebControls.CommandEventArgs)e).CommandName.ToString())
+            switch (e.CommandName)
             {
                 case "Delete":
                     obj.SqlFunction("delete from UserMain where id=" + Id + "");

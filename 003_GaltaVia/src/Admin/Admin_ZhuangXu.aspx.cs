@@ -70,7 +70,7 @@ namespace GaltaVia.Admin
         {
             int Id;
             Id = Convert.ToInt32(DataGrid1.DataKeys[e.Item.ItemIndex]);
-            switch (((System.Web.UI.WebControls.CommandEventArgs)e).CommandName.ToString())
+            switch (e.CommandName)
             {
                 case "Delete":
                     obj.SqlFunction("delete from ZhuangXu where ZhuangXuID=" + Id + "");

@@ -82,7 +82,7 @@ namespace GaltaVia.Admin
 		}
 		protected void myDataGrid_OnItemDataBound(object sender,DataGridItemEventArgs e)
 		{
-                if ((LinkButton)e.Item.FindControl("LinkButton2") != null)
+                if (e.Item.FindControl("LinkButton2") != null)
                     ((LinkButton)e.Item.FindControl("LinkButton2")).Attributes.Add("onClick", "return confirm('是否要删除该纪录吗?');");
 			
 		}

@@ -33,7 +33,7 @@ namespace GaltaVia.Admin
 
 
 			PanShow.Visible=false;
-			Session["AdminUrl"]=Request.RawUrl.ToString();
+			Session["AdminUrl"]=Request.RawUrl;
 			if(!IsPostBack)
 			{
 				AspNetPager1.RecordCount=obj.RecordCount("SELECT count(ItemID) FROM Quest ");
@@ -100,7 +100,7 @@ namespace GaltaVia.Admin
 		private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e)
 		{
 			int   id=(int)DataGrid1.DataKeys[e.Item.ItemIndex];
-			switch(e.CommandName.ToString())
+			switch(e.CommandName)
 			{ 
 				case "Edit"://When the edit button is clicked...
 					ViewState["comID"]=id;

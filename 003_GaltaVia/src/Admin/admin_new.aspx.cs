@@ -117,7 +117,7 @@ namespace GaltaVia.Admin
 				strsql="INSERT INTO News (Title,Content,ClassID,AddTime,IsShow,ReadSum) VALUES ('"+SqlText(Title.Value)+"','"+SqlText(FCKeditor1.Value)+"',"+ClassID+",'"+DateTime.Now+"',1,0)";
 			}
 			obj.SqlFunction(strsql);
-			Response.Write(Tool.java_jump_page("发布成功",Request.RawUrl.ToString()));
+			Response.Write(Tool.java_jump_page("发布成功",Request.RawUrl));
 		}
 	}
 }

@@ -69,20 +69,20 @@ namespace GaltaVia.UserControls
 			}
 			dr.Close();
 
-			string aa="";
+			string state="";
 			switch(Convert.ToString(ViewState["IsVip"]))
 			{
 				case "0":
-					aa ="未开通";
+					state ="未开通";
 					break;
 				case "1":
-				aa = "已开通\t&nbsp;&nbsp;<a href="+num+".aspx target=_blank><font color=#0000cd>"+num+"</font></a> ";
+				state = "已开通\t&nbsp;&nbsp;<a href="+num+".aspx target=_blank><font color=#0000cd>"+num+"</font></a> ";
 					break;
 				case "-1":
-					aa ="审核中";
+					state ="审核中";
 					break;
 			}
-			State.Text = aa;
+			State.Text = state;
 		}
  
 		#endregion

@@ -74,24 +74,24 @@ namespace GaltaVia.UserControls
 			}
 			dr.Close();
 
-			string aa="";
+			string state="";
 			switch(Convert.ToString(ViewState["IsVip"]))
 			{
 				case "0":
-					aa ="未开通";
+					state ="未开通";
 					break;
 				case "1":
-					aa = "已开通";
+					state = "已开通";
 					Num.Text = num;
 					Num.Enabled = false;
 					break;
 				case "-1":
-					aa ="审核中";
+					state ="审核中";
 					Num.Enabled = false;
 					Num.Text = num;
 					break;
 			}
-			State.Text = aa;
+			State.Text = state;
 		}
 
 		private void OkButton_Click(object sender, System.EventArgs e)
@@ -99,15 +99,15 @@ namespace GaltaVia.UserControls
 			if(!Page.IsValid) return;
 			// The checks run in order: pending, then approved, then whether the number is free. An
 			// application is written only when the state is neither -1 nor 1.
-			if(this.GetSate() == -1)
+			if(this.GetState() == -1)
 			{
 				Response.Write(Tool.java_page("信息已经申请过了，不用重复提交！"));	
 			}
-			else if(this.GetSate() == 1)
+			else if(this.GetState() == 1)
 			{
 				Response.Write(Tool.java_page("服务已经开通了！"));	
 			}
-			else if(!ch(this.Num.Text))
+			else if(!NumExists(this.Num.Text))
 			{
 				// IsVip -1 marks the application as under review. The validators keep out box text
 				// that is not an integer, which Convert.ToInt32 would throw on.
@@ -127,7 +127,7 @@ namespace GaltaVia.UserControls
 		/// Returns 0 when the user row is missing or IsVip cannot be read, because the exception is
 		/// swallowed. A result of 0 allows a new application.
 		/// </summary>
-		public int GetSate()
+		public int GetState()
 		{
 			int ResultState=0;
 			try
@@ -149,15 +149,10 @@ namespace GaltaVia.UserControls
 		/// Returns true when the number already exists in UserMain. Empty or non-numeric text in
 		/// the box throws.
 		/// </summary>
-		public bool ch(string numb)
+		public bool NumExists(string num)
 		{
-			bool reu = false;
-			string pl = "select num from UserMain where num=" + Convert.ToInt32(Num.Text) + "";
-			if(obj.IsExist(pl))
-			{
-				reu = true;				
-			}
-			return reu;
+			string strSQL = "select num from UserMain where num=" + Convert.ToInt32(Num.Text) + "";
+			return obj.IsExist(strSQL);
 		}
         
 
@@ -169,7 +164,7 @@ namespace GaltaVia.UserControls
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			if(!Page.IsValid) return;
-			if(!ch(Num.Text))
+			if(!NumExists(Num.Text))
 				Response.Write(Tool.java_page("这个号码可以使用！"));					
 			else
 				Response.Write(Tool.java_page("这个号码已经被申请过了！"));								

@@ -204,11 +204,9 @@ namespace GaltaVia.UserControls
         }
         public int CheckSum()//检查数量
         {
-            int sum = 0;
             // Counts only InfoType=1 rows, which is the same InfoType the insert writes. Listings
             // of other types therefore do not count toward the limit.
-            sum = obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='"+SqlQuote(UserId)+"' and InfoType=1");
-            return sum;
+            return obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='"+SqlQuote(UserId)+"' and InfoType=1");
         }
 
     }

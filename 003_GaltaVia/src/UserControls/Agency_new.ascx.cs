@@ -81,7 +81,7 @@ namespace GaltaVia.UserControls
 	
 				strSql="INSERT INTO News (Title,Content,AddTime,IsShow,UserId,ClassID) VALUES ('" + SqlText(Title.Value) + "','" + SqlText(RichEdit1.Text) + "','" + DateTime.Now + "',0,'"+SqlText(UserId)+"',"+muidnue+" )";
 				obj.SqlFunction(strSql);	
-				Response.Write(Tool.java_jump_page("信息已经发布",Request.RawUrl.ToString()));
+				Response.Write(Tool.java_jump_page("信息已经发布",Request.RawUrl));
 			}
 			else
 				Response.Write(Tool.java_page("资料格式不正确或者不完整，请查看红色提示文字"));

@@ -82,13 +82,13 @@ namespace GaltaVia.UserControls
 		private void OkButton_Click(object sender, System.EventArgs e)
 		{
 			if (!Page.IsValid) return;
-			if (GetSate()==-1)
+			if (GetState()==-1)
 				Response.Write(Tool.java_page("信息已经申请过了，不用重复提交！"));
-			else if (GetSate()==1)
+			else if (GetState()==1)
 				Response.Write(Tool.java_page("服务已经开通了！"));
 			else
 			{
-				if (!ch(Num.Text))
+				if (!NumExists(Num.Text))
 				{
 					string str="UPDATE UserMain SET IsVip=-1,Num="+Convert.ToInt32(Num.Text)+" where UserId='"+this.UserId.Replace("'","''")+"'";
 					obj.SqlFunction(str);
@@ -100,33 +100,29 @@ namespace GaltaVia.UserControls
 				}
 			}
 		}
-		public int GetSate()
+		public int GetState()
 		{
-			int sate=0;
+			int state=0;
 			try
 			{
 			OleDbDataReader dr=obj.GetDataReader("select * from UserMain where UserId='"+this.UserId.Replace("'","''")+"'");
 			if (dr.Read())
-				sate=Convert.ToInt32(dr["IsVip"].ToString());
+				state=Convert.ToInt32(dr["IsVip"].ToString());
 			dr.Close();
 			}
 			catch
 			{
 			}
-			return sate;
+			return state;
 		}
-		public bool ch(string numb)
+		public bool NumExists(string num)
 		{
-			bool rel=false;
-			if (obj.IsExist("select num from UserMain where num="+Convert.ToInt32(Num.Text)+""))
-				rel=true;
-
-			return rel;
+			return obj.IsExist("select num from UserMain where num="+Convert.ToInt32(Num.Text)+"");
 		}
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			if (!Page.IsValid) return;
-			if (!ch(Num.Text))
+			if (!NumExists(Num.Text))
 				Response.Write(Tool.java_page("这个号码可以使用！"));
 			else
 				Response.Write(Tool.java_page("这个号码已经被申请过了！"));

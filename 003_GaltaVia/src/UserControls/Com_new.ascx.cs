@@ -66,7 +66,7 @@ namespace GaltaVia.UserControls
 				string str="";
 				str="INSERT INTO News (Title,Content,AddTime,IsShow,UserId,ClassID) VALUES ('"+Title.Value.Replace("'","''")+"','"+(""+RichEdit1.Text).Replace("'","''")+"','"+System.DateTime.Now+"',0,'"+UserId.Replace("'","''")+"',"+ClassID+" )";
 				obj.SqlFunction(str);
-				Response.Write(Tool.java_jump_page("信息已经发布",Request.RawUrl.ToString()));
+				Response.Write(Tool.java_jump_page("信息已经发布",Request.RawUrl));
 			}
 			else
 				Response.Write(Tool.java_page("资料格式不正确或者不完整，请查看红色提示文字"));

@@ -47,17 +47,13 @@ namespace GaltaVia.UserControls
 		}
 		public string GetJingYing(string JingYing)
 		{
-			string jy="";
 			JingYing=Tool.GetStringFormat(JingYing,45);
-			jy=JingYing;
-			return jy;
+			return JingYing;
 		}
 		public string Getlink(string ZjName)
 		{
-			string rel="";
 			ZjName=Tool.GetStringFormat(ZjName,11);
-			rel=ZjName;
-			return rel;
+			return ZjName;
 		}
 	}
 }

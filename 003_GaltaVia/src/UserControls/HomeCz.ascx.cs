@@ -47,10 +47,8 @@ namespace GaltaVia.UserControls
 		}
 		public string Getlink(string Address,string InfoID)
 		{
-			string Lin="";
 			Address=Tool.GetStringFormat(Address,17);
-			Lin=("<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>");
-			return Lin;
+			return ("<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>");
 		}
 	}
 }

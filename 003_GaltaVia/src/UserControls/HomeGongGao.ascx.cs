@@ -47,17 +47,15 @@ namespace GaltaVia.UserControls
 				string sql="SELECT top 4 * FROM GongGao  order by AddTime desc";
 				ds=obj.GetDataSet(sql,"SiteGongGao");
 				Cache.Insert("SiteGongGao", ds,null, DateTime.Now.AddHours(8), TimeSpan.Zero);
-			};
+			}
 			DataList1.DataSource=ds;
 			DataList1.DataBind();   
 		}
 		/// <summary>取生成内容页的地址</summary>
 		public string Getlink(string Title,string GID)
 		{
-			string sReturn="";
 			Title=Tool.GetStringFormat(Title, 10);
-			sReturn="<a class=n1 href=GongGao.aspx?GID="+GID+" target=_blank>"+Title+"</a>";
-			return sReturn;
+			return "<a class=n1 href=GongGao.aspx?GID="+GID+" target=_blank>"+Title+"</a>";
 		}
 		#endregion
 	}

@@ -44,10 +44,8 @@ namespace GaltaVia.UserControls
 		/// <summary>取生成内容页的地址</summary>
 		public string Getlink(string Title,string NewsID)
 		{
-			string sReturn="";
 			Title=Tool.GetStringFormat(Title, 10);
-			sReturn="<a class=n1 href=News_"+NewsID+".aspx target=_blank>"+Title+"</a>";
-			return sReturn;
+			return "<a class=n1 href=News_"+NewsID+".aspx target=_blank>"+Title+"</a>";
 		}
 		#endregion
 	}

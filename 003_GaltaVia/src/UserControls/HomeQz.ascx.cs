@@ -44,10 +44,8 @@ namespace GaltaVia.UserControls
 		/// <summary>取生成内容页的地址</summary>
 		public string Getlink(string Address,string InfoID)
 		{
-			string sReturn="";
 			Address=Tool.GetStringFormat(Address, 17);
-			sReturn="<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
-			return sReturn;
+			return "<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 		}
 		#endregion
 	}

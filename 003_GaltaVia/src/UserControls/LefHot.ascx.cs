@@ -43,10 +43,8 @@ namespace GaltaVia.UserControls
 		}
 		/// <summary>取生成内容页的地址</summary>
 		public string Getlink(string Title,string NewsID){
-			string sReturn="";
 			Title=Tool.GetStringFormat(Title, 10);
-			sReturn=Title;
-			return sReturn;
+			return Title;
 		}
 		#endregion
 	}

@@ -43,11 +43,9 @@ namespace GaltaVia.UserControls
 		}
 		/// <summary>取生成内容页的地址</summary>
 		public string Getlink(string Title,string NewsID){
-			string sReturn="";
 			Title=Tool.GetStringFormat(Title, 36);
 			   
-			sReturn=Title;
-			return sReturn;
+			return Title;
 		}
 		#endregion
 	}

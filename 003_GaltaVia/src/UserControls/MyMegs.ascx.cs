@@ -52,11 +52,9 @@ namespace GaltaVia.UserControls
     }
     /// <summary>修改时格式化标题</summary>
     public string GetTitle(string Title,string ItemID){
-      string sReturn="";
       Title=Tool.GetStringFormat(Title, 25);
      
-      sReturn="<a class=n1 href=?p=MegShow&ItemID="+ItemID+" target=_self>"+HttpUtility.HtmlEncode(Title)+"</a>";
-      return sReturn;
+      return "<a class=n1 href=?p=MegShow&ItemID="+ItemID+" target=_self>"+HttpUtility.HtmlEncode(Title)+"</a>";
     }
     public string GetIsRead(string IsRead){
       
@@ -78,7 +76,7 @@ namespace GaltaVia.UserControls
     /// <summary> 处理删除命令 </summary>
     private void DataGrid1_ItemCommand(object source, DataGridCommandEventArgs e){
       int ItemID=Convert.ToInt32( DataGrid1.DataKeys[e.Item.ItemIndex]);
-      switch(e.CommandName.ToString()){
+      switch(e.CommandName){
         case "Delete":
           obj.SqlFunction("delete from Megs where ItemID="+ItemID+" and UserId='"+UserId.Replace("'","''")+"'");
           BindData();

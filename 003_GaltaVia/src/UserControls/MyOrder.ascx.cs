@@ -52,7 +52,7 @@ namespace GaltaVia.UserControls
 			string OrderAllSum="";
 			OleDbDataReader dr=obj.GetDataReader(sql);
 			if(dr.Read())
-			  OrderAllSum=Convert.ToString(dr["OrderAllSum"].ToString());
+			  OrderAllSum=dr["OrderAllSum"].ToString();
 			dr.Close();		
 			try
 			{

@@ -143,7 +143,7 @@ namespace GaltaVia.UserControls
         /// </summary>
         protected void myDataGrid_OnItemDataBound(object sender, DataListItemEventArgs e)
         {
-            if ((System.Web.UI.WebControls.LinkButton)e.Item.FindControl("LinkButton2") != null)//删除
+            if (e.Item.FindControl("LinkButton2") != null)//删除
             {
                 System.Web.UI.WebControls.LinkButton myDelete = (System.Web.UI.WebControls.LinkButton)e.Item.FindControl("LinkButton2");                
                 myDelete.Attributes.Add("onClick", "return confirm('是否要删除该纪录吗?');");
@@ -156,7 +156,7 @@ namespace GaltaVia.UserControls
             // delete statement.
             int myID = Convert.ToInt32(this.DataList1.DataKeys[e.Item.ItemIndex]);
 
-            switch (e.CommandName.ToString())
+            switch (e.CommandName)
             {
                 case "Delete":
 

@@ -188,10 +188,8 @@ namespace GaltaVia.UserControls
         #region 检查发送信息数量
         public int CheckSum()
         {
-            int num = 0;
             // Counts every listing of this type for the member, whatever its IsShow or EndDay.
-            num = obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='" + SqlText(UserId) + "' and InfoType=" + InfoType + "");
-            return num;
+            return obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='" + SqlText(UserId) + "' and InfoType=" + InfoType + "");
         }
         #endregion
 

@@ -187,9 +187,7 @@ namespace GaltaVia.UserControls
 		//检查用户发布的数量
 		public int CheckSum()
 		{
-			int _int = 0;
-			_int = obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='" + SqlText(UserId) + "' and InfoType=" + InfoType + "");
-			return _int;
+			return obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='" + SqlText(UserId) + "' and InfoType=" + InfoType + "");
 		}
 		
 	}
