@@ -20,7 +20,7 @@ namespace fc.Admin
 		protected System.Web.UI.WebControls.TextBox My;
 	
 		protected DataBase obj=new DataBase();
-	    public Security m=new Security();
+	    public Security security=new Security();
 
 		private void Page_Load(object sender, System.EventArgs e)
 		{

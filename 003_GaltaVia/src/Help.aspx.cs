@@ -13,13 +13,13 @@ namespace GaltaVia
 	/// </summary>
 	public class Help : System.Web.UI.Page
 	{
-		protected string p = "";
+		protected string helpPath = "";
 		protected DataBase obj = new DataBase();
 		protected System.Web.UI.WebControls.Label Content;
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			p = Request.PhysicalApplicationPath + "Xml\\help.config";
+			helpPath = Request.PhysicalApplicationPath + "Xml\\help.config";
 			if(!IsPostBack)
 			{
 				Bind();
@@ -92,7 +92,7 @@ namespace GaltaVia
 		{
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
-			doc.Load(p);
+			doc.Load(helpPath);
 			return doc;
 		}
 	}

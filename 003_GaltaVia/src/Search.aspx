@@ -9,7 +9,7 @@
 	<tr><td><uc1:SiteSearch id="SiteSearch1" runat="server" /></td></tr>
 	<tr><td><b>搜索结果</b></td></tr>
 	<tr><td>
-		<table width="100%" border="0" cellpadding="2"><tr><td width="34%">地址</td><td width="14%">地区</td><td width="14%">价格 <%= InfoTypeText %></td><td width="10%">面积</td><td width="8%">类别</td><td width="8%">来源</td><td width="12%">发布时间</td></tr></table>
+		<table width="100%" border="0" cellpadding="2"><tr><td width="34%">地址</td><td width="14%">地区</td><td width="14%">价格 <%= PriceUnitText %></td><td width="10%">面积</td><td width="8%">类别</td><td width="8%">来源</td><td width="12%">发布时间</td></tr></table>
 		<asp:DataList id="DataList1" runat="server" Width="100%">
 			<ItemTemplate>
 				<table width="100%" border="0" cellpadding="2"><tr>

@@ -19,24 +19,24 @@ namespace GaltaVia
 	
 
 		protected DataBase obj=new DataBase();
-		public string InfoTypeText="";
+		public string PriceUnitText="";
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
-				InfoTypeText=Request.QueryString["InfoType"];
-				switch(InfoTypeText)
+				PriceUnitText=Request.QueryString["InfoType"];
+				switch(PriceUnitText)
 				{
 					case "1":
-						InfoTypeText="元/月";
+						PriceUnitText="元/月";
 						break;
 					case "2":
-						InfoTypeText="总价(万元)";
+						PriceUnitText="总价(万元)";
 						break;
 					case "3":
-						InfoTypeText="元/月";
+						PriceUnitText="元/月";
 						break;
 					case "4":
-						InfoTypeText="总价(万元)";
+						PriceUnitText="总价(万元)";
 						break;
 				}
 			if(!IsPostBack)

@@ -50,14 +50,14 @@ namespace GaltaVia.Admin
 		}
 		public void Bind()
 		{
-			OleDbDataReader objM=obj.GetDataReader("select * from NewsClass where ClassID="+int.Parse(ViewState["comID"].ToString())+"");
-			if(objM.Read())
+			OleDbDataReader dr=obj.GetDataReader("select * from NewsClass where ClassID="+int.Parse(ViewState["comID"].ToString())+"");
+			if(dr.Read())
 			{
-				ClassName.Value=objM["ClassName"].ToString();
-				Sort.Value=objM["Sort"].ToString();
+				ClassName.Value=dr["ClassName"].ToString();
+				Sort.Value=dr["Sort"].ToString();
 				
 			}
-			objM.Close();
+			dr.Close();
 		}
 		public void BindData()
 		{

@@ -57,13 +57,13 @@ namespace GaltaVia.Admin
 		}
 		public void Bind()
 		{
-			OleDbDataReader objM=obj.GetDataReader("select * from GongGao where GID='"+ViewState["comID"].ToString()+"'");
-			if(objM.Read())
+			OleDbDataReader dr=obj.GetDataReader("select * from GongGao where GID='"+ViewState["comID"].ToString()+"'");
+			if(dr.Read())
 			{
-				Title.Text=objM["Title"].ToString();
-				Content.Text=objM["Content"].ToString();
+				Title.Text=dr["Title"].ToString();
+				Content.Text=dr["Content"].ToString();
 			}
-			objM.Close();
+			dr.Close();
 		}
 		public void InitPage()
 		{
@@ -88,8 +88,8 @@ namespace GaltaVia.Admin
 			}
 			else
 			{
-				Random number=new Random();
-				string Id=number.Next(10,99).ToString()+DateTime.Now.ToString("yyyyMMddHHmmss");
+				Random random=new Random();
+				string Id=random.Next(10,99).ToString()+DateTime.Now.ToString("yyyyMMddHHmmss");
 				strSql="INSERT INTO GongGao (GID,Title,Content,AddTime) VALUES ('"+Id+"','"+Title.Text.Replace("'","''")+"','"+Content.Text.Replace("'","''")+"','"+DateTime.Now+"')";
 			}	
 			obj.SqlFunction(strSql);

@@ -17,7 +17,7 @@
 		<asp:TemplateColumn HeaderText="操作">
 			<ItemTemplate>
 				<a href='<%# GetUrlType(DataBinder.Eval(Container.DataItem,"UserId").ToString(),DataBinder.Eval(Container.DataItem,"HyType").ToString()) %>'>详细</a>
-				<a href='<%# GetType(DataBinder.Eval(Container.DataItem,"UserId").ToString(),DataBinder.Eval(Container.DataItem,"HyType").ToString()) %>'>房源</a>
+				<a href='<%# GetInfoListUrl(DataBinder.Eval(Container.DataItem,"UserId").ToString(),DataBinder.Eval(Container.DataItem,"HyType").ToString()) %>'>房源</a>
 				<a href='SendMeg.aspx?UserId=<%# Server.UrlEncode(DataBinder.Eval(Container.DataItem,"UserId").ToString()) %>'>发消息</a>
 				<asp:LinkButton id="LinkButton2" runat="server" CommandName="Delete" CausesValidation="false">删除</asp:LinkButton>
 			</ItemTemplate>

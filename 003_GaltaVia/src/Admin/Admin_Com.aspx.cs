@@ -16,21 +16,21 @@ namespace GaltaVia.Admin
 		public int HyType=0;
 		public string GetUrlType(string UserId,string HyType)
 		{
-			string Str="";
+			string url="";
 			if(HyType=="1")
-				Str="UserAdminMore.aspx?UserId="+UserId;
+				url="UserAdminMore.aspx?UserId="+UserId;
 			else
-				Str="Admin_User_more.aspx?UserId="+UserId;
-			return Str;
+				url="Admin_User_more.aspx?UserId="+UserId;
+			return url;
 		}
-		public string GetType(string UserId,string HyType)
+		public string GetInfoListUrl(string UserId,string HyType)
 		{
-			string Str="";
+			string url="";
 			if(HyType=="1")
-				Str="Admin_Info_List.aspx?UserId="+UserId;
+				url="Admin_Info_List.aspx?UserId="+UserId;
 			else
-				Str="Admin_Zj_List.aspx?UserId="+UserId;
-			return Str;
+				url="Admin_Zj_List.aspx?UserId="+UserId;
+			return url;
 		}
 
 		protected System.Web.UI.WebControls.DataGrid DataGrid1;

@@ -50,14 +50,14 @@ namespace GaltaVia.Admin
 		}
 		public void Bind()
 		{
-			OleDbDataReader objM=obj.GetDataReader("select * from Huxi where HuxiID="+int.Parse(ViewState["comID"].ToString())+"");
-			if(objM.Read())
+			OleDbDataReader dr=obj.GetDataReader("select * from Huxi where HuxiID="+int.Parse(ViewState["comID"].ToString())+"");
+			if(dr.Read())
 			{
-				HuxiName.Value=objM["HuxiName"].ToString();
-				Sort.Value=objM["Sort"].ToString();
+				HuxiName.Value=dr["HuxiName"].ToString();
+				Sort.Value=dr["Sort"].ToString();
 				
 			}
-			objM.Close();
+			dr.Close();
 		}
 		public void BindData()
 		{

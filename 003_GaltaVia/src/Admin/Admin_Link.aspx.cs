@@ -53,13 +53,13 @@ namespace GaltaVia.Admin
 		}
 		public void Bind()
 		{
-			OleDbDataReader drUser=obj.GetDataReader("select * from link where linkID="+int.Parse(ViewState["comID"].ToString())+"");
-			if(drUser.Read())
+			OleDbDataReader dr=obj.GetDataReader("select * from link where linkID="+int.Parse(ViewState["comID"].ToString())+"");
+			if(dr.Read())
 			{
-				Title.Value=drUser["Title"].ToString();
-				Content.Value=drUser["Content"].ToString();
+				Title.Value=dr["Title"].ToString();
+				Content.Value=dr["Content"].ToString();
 			}
-			drUser.Close();
+			dr.Close();
 		}
 		public void BindData()
 		{

@@ -48,13 +48,13 @@ namespace GaltaVia.Admin
 		}
 		public void Bind()
 		{
-			OleDbDataReader drUser=obj.GetDataReader("select * from Shi where ShiID="+int.Parse(ViewState["comID"].ToString())+"");
-			if(drUser.Read())
+			OleDbDataReader dr=obj.GetDataReader("select * from Shi where ShiID="+int.Parse(ViewState["comID"].ToString())+"");
+			if(dr.Read())
 			{
-				ShiName.Value=drUser["ShiName"].ToString();
-				Sort.Value=drUser["Sort"].ToString();
+				ShiName.Value=dr["ShiName"].ToString();
+				Sort.Value=dr["Sort"].ToString();
 			}
-			drUser.Close();
+			dr.Close();
 		}
 		public void BindData()
 		{

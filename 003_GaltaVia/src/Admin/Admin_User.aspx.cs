@@ -91,7 +91,7 @@ namespace GaltaVia.Admin
                 Url = "Admin_User_more.aspx?UserId=" + UserId + "";
             return Url;
         }
-        public string GetType(string UserId, string HyType)
+        public string GetInfoListUrl(string UserId, string HyType)
         {
             string Url = "";
             if (HyType == "1")

@@ -88,8 +88,8 @@ namespace GaltaVia.Admin
         #region 搜索系统资讯
         private void Button1_Click(object sender, System.EventArgs e)
         {
-            string sql = "%" + TitleSeach.Text.Trim() + "%";
-            Response.Redirect("Admin_Zj_List.aspx?keys=" + Server.UrlEncode(sql) + "");
+            string likePattern = "%" + TitleSeach.Text.Trim() + "%";
+            Response.Redirect("Admin_Zj_List.aspx?keys=" + Server.UrlEncode(likePattern) + "");
         }
         
         #endregion

@@ -50,14 +50,14 @@ namespace GaltaVia.Admin
 			}
 			public void Bind()
 			{
-				OleDbDataReader objM=obj.GetDataReader("select * from fangType where fangTypeID="+int.Parse(ViewState["comID"].ToString())+"");
-				if(objM.Read())
+				OleDbDataReader dr=obj.GetDataReader("select * from fangType where fangTypeID="+int.Parse(ViewState["comID"].ToString())+"");
+				if(dr.Read())
 				{
-					fangTypeName.Value=objM["fangTypeName"].ToString();
-					Sort.Value=objM["Sort"].ToString();
+					fangTypeName.Value=dr["fangTypeName"].ToString();
+					Sort.Value=dr["Sort"].ToString();
 				
 				}
-				objM.Close();
+				dr.Close();
 			}
 			public void BindData()
 			{

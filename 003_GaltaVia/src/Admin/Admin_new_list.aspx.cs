@@ -107,12 +107,12 @@ namespace GaltaVia.Admin
 		public string GetClassName(string ClassID)
 		{
 			string ClassName="";
-			OleDbDataReader drPhoto= obj.GetDataReader("select * from NewsClass where ClassID="+int.Parse(ClassID)+"");
-			if(drPhoto.Read())
+			OleDbDataReader dr= obj.GetDataReader("select * from NewsClass where ClassID="+int.Parse(ClassID)+"");
+			if(dr.Read())
 			{
-				ClassName=drPhoto["ClassName"].ToString();
+				ClassName=dr["ClassName"].ToString();
 			}
-			drPhoto.Close();
+			dr.Close();
 			return ClassName;
 		}
 
@@ -129,8 +129,8 @@ namespace GaltaVia.Admin
 		/// <param name="e"></param>
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			string Seach="%"+TitleSeach.Text.Trim()+"%";
-			Response.Redirect("Admin_new_list.aspx?keys="+Server.UrlEncode(Seach)+"");
+			string likePattern="%"+TitleSeach.Text.Trim()+"%";
+			Response.Redirect("Admin_new_list.aspx?keys="+Server.UrlEncode(likePattern)+"");
 		}
 
 		/// <summary>

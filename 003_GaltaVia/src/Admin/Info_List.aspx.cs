@@ -86,8 +86,8 @@ namespace GaltaVia.Admin
 		}
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			string Seach="%"+TitleSeach.Text.Trim()+"%";
-			Response.Redirect("Admin_Info_List.aspx?keys="+Server.UrlEncode(Seach));
+			string likePattern="%"+TitleSeach.Text.Trim()+"%";
+			Response.Redirect("Admin_Info_List.aspx?keys="+Server.UrlEncode(likePattern));
 		}
 		public string GetInfoType(string InfoType)
 		{
@@ -125,11 +125,11 @@ namespace GaltaVia.Admin
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
                 CheckBox CB = (CheckBox)DataGrid1.Items[i].FindControl("Ch");
-                Label NewsId = (Label)DataGrid1.Items[i].FindControl("LabelNewsID");
-				string NewsID = NewsId.Text;
+                Label labelInfoID = (Label)DataGrid1.Items[i].FindControl("LabelNewsID");
+				string infoID = labelInfoID.Text;
 				if(CB.Checked)
 				{
-					string SqlStr="Delete from BuyInfo where InfoID="+Convert.ToInt32(NewsID)+"";
+					string SqlStr="Delete from BuyInfo where InfoID="+Convert.ToInt32(infoID)+"";
 					obj.SqlFunction(SqlStr);
 				}
 			}
@@ -143,11 +143,11 @@ namespace GaltaVia.Admin
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
                 CheckBox CB = (CheckBox)DataGrid1.Items[i].FindControl("Ch");
-                Label NewsId = (Label)DataGrid1.Items[i].FindControl("LabelNewsID");
-				string NewsID = NewsId.Text;
+                Label labelInfoID = (Label)DataGrid1.Items[i].FindControl("LabelNewsID");
+				string infoID = labelInfoID.Text;
 				if(CB.Checked)
 				{
-					string SqlStr="UPDATE BuyInfo SET IsShow=0  where InfoID="+Convert.ToInt32(NewsID)+"";
+					string SqlStr="UPDATE BuyInfo SET IsShow=0  where InfoID="+Convert.ToInt32(infoID)+"";
 					obj.SqlFunction(SqlStr);
 				}
 			}
@@ -161,11 +161,11 @@ namespace GaltaVia.Admin
 			for(int i=0;i<DataGrid1.Items.Count;i++)
 			{
                 CheckBox CB = (CheckBox)DataGrid1.Items[i].FindControl("Ch");
-                Label NewsId = (Label)DataGrid1.Items[i].FindControl("LabelNewsID");
-				string NewsID = NewsId.Text;
+                Label labelInfoID = (Label)DataGrid1.Items[i].FindControl("LabelNewsID");
+				string infoID = labelInfoID.Text;
 				if(CB.Checked)
 				{
-					string SqlStr="UPDATE BuyInfo SET IsShow=1  where InfoID="+Convert.ToInt32(NewsID)+"";
+					string SqlStr="UPDATE BuyInfo SET IsShow=1  where InfoID="+Convert.ToInt32(infoID)+"";
 					obj.SqlFunction(SqlStr);
 				}
 			}

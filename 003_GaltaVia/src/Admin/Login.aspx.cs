@@ -22,7 +22,7 @@ namespace GaltaVia.Admin
 		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
 		protected System.Web.UI.WebControls.Label ip;
 		protected System.Web.UI.WebControls.TextBox My;
-		public Security m=new Security(); 
+		public Security security=new Security(); 
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			if(!Tool.IsMyPage())
@@ -60,8 +60,8 @@ namespace GaltaVia.Admin
 		private void Submit1_ServerClick(object sender, System.EventArgs e)
 		{
 			string[] A_str=BLL.GetStyle();
-			string admin=m.DecryptPassWord(A_str[0]);
-			string password=m.DecryptPassWord(A_str[1]);
+			string admin=security.DecryptPassWord(A_str[0]);
+			string password=security.DecryptPassWord(A_str[1]);
 
 			if(this.compcn.Text.Trim()!=Card.Text)
 				Response.Write("<script>alert('你所填的认证码不正确！')</script>");

@@ -72,8 +72,8 @@ namespace GaltaVia.Admin
 		{
 			try
 			{
-				int SelItem=Convert.ToInt32(DropDownList1.SelectedItem.Value);
-				System.DateTime dt=System.DateTime.Now.AddMonths(-SelItem);
+				int months=Convert.ToInt32(DropDownList1.SelectedItem.Value);
+				System.DateTime dt=System.DateTime.Now.AddMonths(-months);
 				string commandStr="delete from Megs where AddTime<#"+dt+"#";
 			
 				if(obj.SqlFunction(commandStr))Response.Write(Tool.java_jump_page("操作完成!",Request.RawUrl));

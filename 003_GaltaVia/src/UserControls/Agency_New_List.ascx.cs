@@ -31,8 +31,8 @@ namespace GaltaVia.UserControls
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			UserId = Convert.ToString(Session["UserId"]);
-			BLL b2=new BLL();
-			IsVip=b2.IsVip(UserId);
+			BLL bll=new BLL();
+			IsVip=bll.IsVip(UserId);
 			
 			
 			if (!Page.IsPostBack)

@@ -49,13 +49,13 @@ namespace GaltaVia.UserControls
 
         protected DataBase obj = new DataBase();
         public string UserId = "";
-        public int item = 0;
+        public int postLimit = 0;
         public bool IsVip = false;
         private void Page_Load(object sender, System.EventArgs e)
         {
             // Global.asax loads Application["GbPage"] (GbPage in Xml/config.config) at
             // application start. See the limit check in btnSubmit_Click.
-            item = Convert.ToInt32(Application["GbPage"]);
+            postLimit = Convert.ToInt32(Application["GbPage"]);
             // A missing session gives an empty UserId. Bind then finds no profile row and leaves
             // the contact fields blank.
             UserId = Convert.ToString(Session["UserId"]);
@@ -185,9 +185,9 @@ namespace GaltaVia.UserControls
                 {
 					// The limit applies only to non-VIP members, and the count is taken before
 					// inserting.
-					if(CheckSum()>=item)
+					if(CheckSum()>=postLimit)
 					{
-						Response.Write(Tool.java_page("未认证会员仅能发布"+item.ToString()+"条出租／出售信息！"));  
+						Response.Write(Tool.java_page("未认证会员仅能发布"+postLimit.ToString()+"条出租／出售信息！"));  
 						return;
 					}
 					else

@@ -15,7 +15,7 @@ namespace GaltaVia.UserControls
 
 		protected DataBase obj =new DataBase();
 		public string UserId="";
-		public int item =0;
+		public int postLimit =0;
 		public bool IsVip=false;
 	
 		protected System.Web.UI.WebControls.Label lblMsg;
@@ -54,7 +54,7 @@ namespace GaltaVia.UserControls
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
-			item=Convert.ToInt32(Application["GbPage"]);
+			postLimit=Convert.ToInt32(Application["GbPage"]);
       UserId=Convert.ToString(Session["UserId"]);			//用户名
 			
 			BLL mybll =new BLL();
@@ -157,9 +157,9 @@ namespace GaltaVia.UserControls
 				obj.SqlFunction(sql);
 				Response.Write(Tool.java_jump_page("信息已经提交成功！",Request.RawUrl));	
 				}else{
-					if( CheckSum()>=item)
+					if( CheckSum()>=postLimit)
 					{
-						Response.Write(Tool.java_page("未认证会员仅能发布"+item+"条出租／出售信息！"));	
+						Response.Write(Tool.java_page("未认证会员仅能发布"+postLimit+"条出租／出售信息！"));	
 					}else{
 						obj.SqlFunction(sql);
 						Response.Write(Tool.java_jump_page("信息已经提交成功！",Request.RawUrl));	
@@ -176,9 +176,7 @@ namespace GaltaVia.UserControls
 
 		public int CheckSum()
 		{
-			int strnumber;
-			strnumber=obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='"+ SqlStr(UserId)+"' and InfoType=2");
-			return strnumber;
+			return obj.RecordCount("select count(InfoID) FROM BuyInfo where UserID='"+ SqlStr(UserId)+"' and InfoType=2");
 		}
 
 

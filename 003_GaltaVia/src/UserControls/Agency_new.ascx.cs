@@ -76,10 +76,10 @@ namespace GaltaVia.UserControls
 			//新增
 			if(Page.IsValid)
 			{
-				int muidnue = Convert.ToInt32(DropDownList1.SelectedItem.Value);
+				int classId = Convert.ToInt32(DropDownList1.SelectedItem.Value);
 				string strSql="";
 	
-				strSql="INSERT INTO News (Title,Content,AddTime,IsShow,UserId,ClassID) VALUES ('" + SqlText(Title.Value) + "','" + SqlText(RichEdit1.Text) + "','" + DateTime.Now + "',0,'"+SqlText(UserId)+"',"+muidnue+" )";
+				strSql="INSERT INTO News (Title,Content,AddTime,IsShow,UserId,ClassID) VALUES ('" + SqlText(Title.Value) + "','" + SqlText(RichEdit1.Text) + "','" + DateTime.Now + "',0,'"+SqlText(UserId)+"',"+classId+" )";
 				obj.SqlFunction(strSql);	
 				Response.Write(Tool.java_jump_page("信息已经发布",Request.RawUrl));
 			}

@@ -83,12 +83,12 @@ namespace GaltaVia.UserControls
 
 		public string GetIsShow(string IsShow)
 		{
-			string ISTrue="";
+			string IsShowStr="";
 			if (IsShow=="1")
-				ISTrue="<font color =green>发布</font>";
+				IsShowStr="<font color =green>发布</font>";
 			else
-				ISTrue="<font color =red>待审</font>";
-			return ISTrue;
+				IsShowStr="<font color =red>待审</font>";
+			return IsShowStr;
 		}
 
 		private void ButtonPm_Click(object sender, System.EventArgs e)

@@ -88,9 +88,9 @@ namespace GaltaVia.UserControls
       for(int i=0;i<DataGrid1.Items.Count;i++){
         CheckBox CheckID=(CheckBox)DataGrid1.Items[i].FindControl("Ch");
         Label LabelID =(Label)DataGrid1.Items[i].FindControl("LabelNewsID");
-        string intItemID=LabelID.Text;
+        string itemID=LabelID.Text;
         if (CheckID.Checked==true){ 
-          sql="delete from Megs  where ItemID="+Convert.ToInt32(intItemID)+" and UserId='"+UserId.Replace("'","''")+"'";
+          sql="delete from Megs  where ItemID="+Convert.ToInt32(itemID)+" and UserId='"+UserId.Replace("'","''")+"'";
           obj.SqlFunction(sql);
         } 
       }

@@ -64,12 +64,12 @@ namespace GaltaVia.UserControls
 		}
 
 		public string GetState(string State){
-			string re="";
+			string StateStr="";
 			if(State=="0")
-				re="<font color=blue>未处理</font>";
+				StateStr="<font color=blue>未处理</font>";
 			if(State=="1")
-				re="<font color=red>已处理</font>";
-			return re;
+				StateStr="<font color=red>已处理</font>";
+			return StateStr;
 
 		}
 

@@ -110,12 +110,12 @@ namespace GaltaVia.UserControls
         /// </summary>
         public string GetState(string IsRe)
         {
-            string a = "";
+            string IsReStr = "";
             if (IsRe == "0")
-                a = "<font color=blue>0</font>";
+                IsReStr = "<font color=blue>0</font>";
             else
-                a= "<font color=red>1</font>";
-            return a;
+                IsReStr= "<font color=red>1</font>";
+            return IsReStr;
         }
         #endregion
 

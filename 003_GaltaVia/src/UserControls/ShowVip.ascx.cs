@@ -128,33 +128,31 @@ namespace GaltaVia.UserControls
         /// </summary>
         public string GetHyType(string HyType)
         {
-            string a = "";
+            string HyTypeName = "";
             switch (HyType)
             {
                 case "1":
                     {
-                        a = "个人";
+                        HyTypeName = "个人";
                         break;
                     }
                 case "2":
                     {
-                        a = "中介";
+                        HyTypeName = "中介";
                         break;
                     }
 
             }
-            return a;
+            return HyTypeName;
         }
         #endregion
         #region 获取地区链接
         public string Getlink(string Address, string InfoID)
         {
-            string a = "";
             // The address is shortened by Tool.GetStringFormat with length 17, then links to
             // ShowHouse.aspx in a new window.
             Address = Tool.GetStringFormat(Address, 17);
-            a = "<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
-            return a;
+            return "<a  href=ShowHouse.aspx?InfoID="+InfoID+" target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
         }
         #endregion
 

@@ -19,7 +19,7 @@ namespace GaltaVia.UserControls
             /// writes InfoType 1.
             /// </summary>
             public int InfoType = 1;
-            public int item = 0;               
+            public int postLimit = 0;               
         protected System.Web.UI.WebControls.Label lblMsg;
         protected System.Web.UI.WebControls.DropDownList dropArea;
         protected System.Web.UI.WebControls.TextBox Addr;
@@ -58,7 +58,7 @@ namespace GaltaVia.UserControls
 		{
             // The posting limit is Application["ShopPage"], which Global.asax loads from
             // Xml/config.config at application start.
-            item = Convert.ToInt32(Application["ShopPage"]);
+            postLimit = Convert.ToInt32(Application["ShopPage"]);
             UserId = Convert.ToString(Session["UserId"]);
 			if (!IsPostBack)
 			{
@@ -168,10 +168,10 @@ namespace GaltaVia.UserControls
                 + "VALUES ('"
                 +  num + "','" + SqlText(UserId) + "','" + SqlText(dropArea.SelectedItem.Text) + "','" + SqlText(Addr.Text) + "','" + SqlText(dropHouseType.SelectedItem.Value) + "','" + SqlText(ZhuangXu.SelectedItem.Text) + "'," + Convert.ToInt32(HuXi.SelectedItem.Value) + ",'" + SqlText(dropDirection.Value) + "','"  + SqlText(Wy.SelectedItem.Value) + "','" + SqlText(Cheng1.SelectedItem.Text) + "','" + SqlText(Cheng2.SelectedItem.Text) + "','" + SqlText(Square.Text) + "','" + SqlText(Price.Text) + "','" + SqlText(Other.Text) + "','" + SqlText(LinkMan.Text) + "','" + SqlText(Email.Text) +  "','" + SqlText(Tel1.Text) + "','" + SqlText(Tel2.Text) + "','" + DateTime.Now + "','" + SqlText(dropExpire.Value) + "',1,1,1,'" + SqlText(JTQK.Text) + "')";
 
-                // The insert runs only while the member has fewer than item listings. With item 5
+                // The insert runs only while the member has fewer than postLimit listings. With postLimit 5
                 // and five existing rows, the post is refused.
-                if (CheckSum() >= item)
-                    Response.Write(Tool.java_page("个人会员仅能发布" + item.ToString() + "条出租／出售信息！"));
+                if (CheckSum() >= postLimit)
+                    Response.Write(Tool.java_page("个人会员仅能发布" + postLimit.ToString() + "条出租／出售信息！"));
                 else
                 {
                     obj.SqlFunction(sql);

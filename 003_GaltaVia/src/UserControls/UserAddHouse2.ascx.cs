@@ -50,7 +50,7 @@ namespace GaltaVia.UserControls
 
 		public string UserId="";
         public int InfoType = 2;      //住宅出售
-        public int item = 0;   //单位会员发布的数量
+        public int postLimit = 0;   //个人会员可发布的数量
 
 		#region Web 窗体设计器生成的代码
 		override protected void OnInit(EventArgs e)
@@ -78,7 +78,7 @@ namespace GaltaVia.UserControls
 		{
 			// 在此处放置用户代码以初始化页面
 			UserId=Convert.ToString(Session["UserId"]);
-            item =Convert.ToInt32(Application["ShopPage"]);
+            postLimit =Convert.ToInt32(Application["ShopPage"]);
 			if (!this.IsPostBack)
 			{
                 GetdropArea();//下拉区域列表
@@ -170,9 +170,9 @@ namespace GaltaVia.UserControls
 
 				 sql="INSERT INTO BuyInfo (Num,UserID,ShiName,Address,FangTypeID,ZhangXu,HuxiID,fangxiang,WuYe,Cheng1,Cheng2,Area,Price,Content,LinkMan,InfoMail,Tel1,Tel2,AddTime,EndDay,IsShow,InfoType,HyType,JTQK) VALUES ('"+ Number +"','"+SqlText(UserId)+"','"+SqlText(dropArea.SelectedItem.Text)+"','"+SqlText(Addr.Text)+"','"+SqlText(dropHouseType.SelectedItem.Value)+"','"+SqlText(ZhuangXu.SelectedItem.Text)+"',"+Convert.ToInt32(HuXi.SelectedItem.Value)+",'"+SqlText(dropDirection.Value)+"','"+SqlText(Wy.SelectedItem.Value)+"','"+SqlText(Cheng1.SelectedItem.Text)+"','"+SqlText(Cheng2.SelectedItem.Text)+"','"+SqlText(Square.Text)+"','"+SqlText(Price.Text)+"','"+SqlText(Other.Text)+"','"+SqlText(LinkMan.Text)+"','"+SqlText(Email.Text)+"','"+SqlText(Tel1.Text)+"','"+SqlText(Tel2.Text)+"','"+DateTime.Now+"','"+SqlText(dropExpire.Value)+"',1,2,1,'"+SqlText(JTQK.Text)+"')";
 
-				if (CheckSum() >= item)//CheckSum()用户发布的数量
+				if (CheckSum() >= postLimit)//CheckSum()用户发布的数量
 				{
-                    Response.Write(Tool.java_page("个人会员仅能发布" + item.ToString() + "条出租／出售信息！"));
+                    Response.Write(Tool.java_page("个人会员仅能发布" + postLimit.ToString() + "条出租／出售信息！"));
 					return;
 				}
 				obj.SqlFunction(sql);

@@ -72,11 +72,11 @@ namespace GaltaVia.UserControls
 		//登录web控件
 		private void Submit1_ServerClick(object sender, System.EventArgs e)
 		{         
-			string LogParam = "select * from UserMain where UserId='"+SqlText(Text2.Value)+"'" + " and UserPassword='"+SqlText(Password1.Value)+"'";
+			string loginSql = "select * from UserMain where UserId='"+SqlText(Text2.Value)+"'" + " and UserPassword='"+SqlText(Password1.Value)+"'";
 			BLL _BLL=new BLL();
-			if(_BLL.Login(LogParam))
+			if(_BLL.Login(loginSql))
 			{
-				_BLL.Login(LogParam);
+				_BLL.Login(loginSql);
 				IsLogin();
 			}
 			else

@@ -63,10 +63,10 @@ namespace GaltaVia.UserControls
 			{ 
 				CheckBox cb = (CheckBox)DataList1.Items[i].FindControl("CheckBox1"); 
 				Label LabelItemID = (Label) DataList1.Items[i].FindControl("LabelItemID");
-				string sItemID = LabelItemID.Text; 
+				string sInfoID = LabelItemID.Text; 
 				if (cb.Checked==true) 
 				{  
-					string sql="Delete from BuyInfo where InfoID="+Convert.ToInt32(sItemID)+"";
+					string sql="Delete from BuyInfo where InfoID="+Convert.ToInt32(sInfoID)+"";
 					obj.SqlFunction(sql);
 				} 
 			} 
@@ -79,10 +79,10 @@ namespace GaltaVia.UserControls
 			{ 
 				CheckBox cb = (CheckBox)DataList1.Items[i].FindControl("CheckBox1"); 
 				Label LabelItemID = (Label) DataList1.Items[i].FindControl("LabelItemID");
-				string sItemID = LabelItemID.Text; 
+				string sInfoID = LabelItemID.Text; 
 				if (cb.Checked==true) 
 				{  
-					string sql="UPDATE BuyInfo SET IsShow=0  where InfoID="+Convert.ToInt32(sItemID)+"";
+					string sql="UPDATE BuyInfo SET IsShow=0  where InfoID="+Convert.ToInt32(sInfoID)+"";
 					obj.SqlFunction(sql);
 				} 
 			} 
@@ -90,34 +90,34 @@ namespace GaltaVia.UserControls
 		}
 		public string GetInfoType(string InfoType)
 		{
-			string InfoTypeVaule="";
+			string InfoTypeValue="";
 			switch (InfoType)
 			{
 				case "1":
-					InfoTypeVaule="出租房屋";
+					InfoTypeValue="出租房屋";
 					break;
 				case "2":
-					InfoTypeVaule="出售房屋";
+					InfoTypeValue="出售房屋";
 					break;
 				case "3":
-					InfoTypeVaule="求租房屋";
+					InfoTypeValue="求租房屋";
 					break;
 				case "4":
-					InfoTypeVaule="求购房屋";
+					InfoTypeValue="求购房屋";
 					break;
 			}
 				
-			return InfoTypeVaule;
+			return InfoTypeValue;
 		}
 		public string GetIsShow(string IsShow)
 		{
-			string sturn="";
+			string IsShowStr="";
 			if (IsShow=="1") 
-				sturn="<font color =green>发布</font>";
+				IsShowStr="<font color =green>发布</font>";
 			else
-				sturn="<font color =red>暂停</font>";
+				IsShowStr="<font color =red>暂停</font>";
 
-				return sturn;
+				return IsShowStr;
 		}
 	}
 }
