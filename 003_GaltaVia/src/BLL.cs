@@ -191,12 +191,12 @@ namespace GaltaVia
         /// 用户登录日志统计
         /// </summary>
         /// <param name="UserId"></param>
-        public void GetLoginTime(string UserId)
+        public void UpdateLoginTime(string UserId)
         {
-            string LoginTime = "update UserMain set LoginTime='" + DateTime.Now + "',loginSum=1+loginSum " +
+            string strCmd = "update UserMain set LoginTime='" + DateTime.Now + "',loginSum=1+loginSum " +
                 " where UserId='" + DataBase.SqlEscape(Convert.ToString(UserId)) + "'";
             DataBase obj = new DataBase();
-            obj.SqlFunction(LoginTime);
+            obj.SqlFunction(strCmd);
         }
         #endregion
 
@@ -241,7 +241,7 @@ namespace GaltaVia
         /// 删除文件夹
         /// </summary>
         /// <param name="path">路径</param>
-        public static void DeletetDir(string path)
+        public static void DeleteDir(string path)
         {
             //看看传进来的目录是不是存在 
 

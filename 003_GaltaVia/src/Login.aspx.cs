@@ -62,7 +62,7 @@ namespace GaltaVia
 			if(bll.Login(LoginStr))
 			{
 				bll.Login(LoginStr);
-				bll.GetLoginTime(Convert.ToString(Session["UserId"]));
+				bll.UpdateLoginTime(Convert.ToString(Session["UserId"]));
 				
 				Response.Redirect(this.ViewState["url"]==null?"Default.aspx":Convert.ToString(this.ViewState["url"]));
 				

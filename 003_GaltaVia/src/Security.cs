@@ -83,7 +83,6 @@ namespace GaltaVia
 				{
 						ret.AppendFormat("{0:X2}", b);
 				}
-				ret.ToString();
 				return ret.ToString();
 		}
 
@@ -112,7 +111,6 @@ namespace GaltaVia
                CryptoStream cs=new CryptoStream(ms,des.CreateDecryptor(),CryptoStreamMode.Write);
                cs.Write(inputByteArray,0,inputByteArray.Length);
                cs.FlushFinalBlock();
-               StringBuilder ret = new StringBuilder();
 
                return System.Text.Encoding.Default.GetString(ms.ToArray());
 		}

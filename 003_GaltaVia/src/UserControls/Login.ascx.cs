@@ -87,7 +87,7 @@ namespace GaltaVia.UserControls
 		    if (bll.Login(cmdText))
 		    {
 		      bll.Login(cmdText);
-		      bll.GetLoginTime(Convert.ToString(Session["UserId"]));
+		      bll.UpdateLoginTime(Convert.ToString(Session["UserId"]));
 		      IsLogin();
 		    }
 		    else
