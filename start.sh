@@ -1,21 +1,21 @@
 #!/usr/bin/env bash
-# Starts GaltaVia: builds if needed, makes the database from 003_GaltaVia/schema.sql if it is
+# Starts GaltaVia: builds if needed, makes the database from GaltaVia/schema.sql if it is
 # missing, and serves the site with mono-fastcgi-server4 behind nginx on 127.0.0.1.
 # Usage: ./start.sh [PORT]   (default 8080; PORT in the environment works too). Ctrl-C stops both.
 set -e
 cd "$(dirname "$0")"
 ROOT=$PWD
 PORT=${1:-${PORT:-8080}}
-SITE=$ROOT/003_GaltaVia/src
-FC=$ROOT/001_fcAdmin/src
+SITE=$ROOT/GaltaVia/src
+FC=$ROOT/fcAdmin/src
 RUN=$ROOT/.run/$PORT
 DLL=$SITE/bin/GaltaVia.dll
 
-if [ -f 003_GaltaVia/GaltaVia.csproj ] && { [ ! -f "$DLL" ] || [ ! -f "$FC/bin/GaltaVia.dll" ] || [ -n "$(find 001_fcAdmin 002_AspWebControl 003_GaltaVia stubs -name '*.cs*' -newer "$DLL" | head -1)" ]; }; then
-	dotnet build 003_GaltaVia/GaltaVia.csproj -nologo -v q
+if [ -f GaltaVia/GaltaVia.csproj ] && { [ ! -f "$DLL" ] || [ ! -f "$FC/bin/GaltaVia.dll" ] || [ -n "$(find fcAdmin AspWebControl GaltaVia stubs -name '*.cs*' -newer "$DLL" | head -1)" ]; }; then
+	dotnet build GaltaVia/GaltaVia.csproj -nologo -v q
 fi
 mkdir -p "$SITE/App_Data" "$SITE/UpLoad" "$RUN/tmp"
-[ -f "$SITE/App_Data/galtavia.db" ] || sqlite3 "$SITE/App_Data/galtavia.db" < 003_GaltaVia/schema.sql
+[ -f "$SITE/App_Data/galtavia.db" ] || sqlite3 "$SITE/App_Data/galtavia.db" < GaltaVia/schema.sql
 
 cat > "$RUN/nginx.conf" <<CONF
 user root;
@@ -38,7 +38,7 @@ http {
 		root $SITE;
 		location ~ /CalendarResource/(.+)\$ {
 			include /etc/nginx/mime.types;
-			alias $ROOT/002_AspWebControl/CalendarResource/\$1;
+			alias $ROOT/AspWebControl/CalendarResource/\$1;
 		}
 		location / {
 			include /etc/nginx/fastcgi_params;
@@ -51,7 +51,7 @@ http {
 CONF
 
 rm -f "$RUN/fcgi.sock"
-TMPDIR="$RUN/tmp" MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE/,/fcAdmin:$FC/,/Calendar:$ROOT/002_AspWebControl/example/" "/socket=unix:$RUN/fcgi.sock" > "$RUN/mono.log" 2>&1 &
+TMPDIR="$RUN/tmp" MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$SITE/,/fcAdmin:$FC/,/Calendar:$ROOT/AspWebControl/example/" "/socket=unix:$RUN/fcgi.sock" > "$RUN/mono.log" 2>&1 &
 MONO_PID=$!
 for i in $(seq 100); do [ -S "$RUN/fcgi.sock" ] && break; sleep 0.1; done
 chmod 777 "$RUN/fcgi.sock" 2>/dev/null || true

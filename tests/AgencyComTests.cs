@@ -63,7 +63,7 @@ public class AgencyComTests(Site site)
 			Assert.Equal("上传成功!", Alert(b));
 			string logo = site.Sql("select Logo from UserMain where UserId='" + user + "'");
 			Assert.Matches(@"^\d{14}[0-9a-f]{32}\.jpg$", logo);
-			Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(site.Root, "003_GaltaVia/src/UpLoad", logo)));
+			Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(site.Root, "GaltaVia/src/UpLoad", logo)));
 			b.Get("/" + host + ".aspx?p=" + host + "_Info");
 			Assert.Contains("src=\"/UpLoad/" + logo + "\"", b.Html);
 			Assert.Contains("value=\"ac甲公司\"", b.Html);

@@ -63,7 +63,7 @@ public class FcAdminTests(Site site)
 	{
 		Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 		var gb = Encoding.GetEncoding("GB2312");
-		string file = site.Root + "/001_fcAdmin/src/index.htm";
+		string file = site.Root + "/fcAdmin/src/index.htm";
 		var b = AdminLoginTests.FcAdmin(site);
 		b.Get("/fcAdmin/AddHtml.aspx?Title=index.htm");
 		Assert.Contains("欢迎光临", b.Html);
@@ -77,7 +77,7 @@ public class FcAdminTests(Site site)
 
 		foreach (string page in new[] { "AddHtml", "AddNoHtml" })
 		{
-			b.Get("/fcAdmin/" + page + ".aspx?Title=../../003_GaltaVia/src/web.config");
+			b.Get("/fcAdmin/" + page + ".aspx?Title=../../GaltaVia/src/web.config");
 			Assert.Contains("Bad Request", b.Html);
 			Assert.DoesNotContain("appSettings", b.Html);
 		}

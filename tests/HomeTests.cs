@@ -24,7 +24,7 @@ public class HomeTests(Site site)
 	{
 		// The notice box keeps its rows in the application cache for 8 hours; restart the
 		// application of this run (its web.config copy) so that the box reads the notice below.
-		File.SetLastWriteTime(Path.Combine(site.Root, "003_GaltaVia/src/web.config"), DateTime.Now);
+		File.SetLastWriteTime(Path.Combine(site.Root, "GaltaVia/src/web.config"), DateTime.Now);
 		site.Sql("insert into Shi (ShiName,Sort) values ('home东区',901),('home西区',902)");
 		string east = site.Sql("select ShiID from Shi where ShiName='home东区'");
 		var ids = new Dictionary<string, string>

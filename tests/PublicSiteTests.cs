@@ -144,7 +144,7 @@ public class PublicSiteTests(Site site)
 	[Fact]
 	public void HelpShowsTheItemAskedFor()
 	{
-		var items = XDocument.Load(Path.Combine(site.Root, "003_GaltaVia/src/Xml/help.config")).Descendants("item")
+		var items = XDocument.Load(Path.Combine(site.Root, "GaltaVia/src/Xml/help.config")).Descendants("item")
 			.ToDictionary(i => i.Element("ID").Value, i => i.Elements().ElementAt(2).Value);
 		var b = new WebForm(site);
 		b.Get("/Help.aspx?ID=2");

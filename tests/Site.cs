@@ -17,11 +17,11 @@ public sealed class Site : IDisposable
 	public Site()
 	{
 		string repo = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../.."));
-		Run("flock", "/tmp/galtavia-build.lock dotnet build 003_GaltaVia/GaltaVia.csproj -nologo -v q", repo);
+		Run("flock", "/tmp/galtavia-build.lock dotnet build GaltaVia/GaltaVia.csproj -nologo -v q", repo);
 		Root = Path.Combine(Path.GetTempPath(), "galtavia-" + Guid.NewGuid().ToString("N"));
-		foreach (string dir in new[] { "003_GaltaVia/src", "001_fcAdmin/src", "002_AspWebControl/CalendarResource", "002_AspWebControl/example" })
+		foreach (string dir in new[] { "GaltaVia/src", "fcAdmin/src", "AspWebControl/CalendarResource", "AspWebControl/example" })
 			Copy(Path.Combine(repo, dir), Path.Combine(Root, dir));
-		File.Copy(Path.Combine(repo, "003_GaltaVia/schema.sql"), Path.Combine(Root, "003_GaltaVia/schema.sql"));
+		File.Copy(Path.Combine(repo, "GaltaVia/schema.sql"), Path.Combine(Root, "GaltaVia/schema.sql"));
 		File.Copy(Path.Combine(repo, "start.sh"), Path.Combine(Root, "start.sh"));
 
 		var listener = new TcpListener(IPAddress.Loopback, 0);
@@ -44,7 +44,7 @@ public sealed class Site : IDisposable
 	}
 
 	// The database file of this run, for checks that the pages do not show.
-	public string Db => Path.Combine(Root, "003_GaltaVia/src/App_Data/galtavia.db");
+	public string Db => Path.Combine(Root, "GaltaVia/src/App_Data/galtavia.db");
 
 	public string Sql(string sql)
 	{
