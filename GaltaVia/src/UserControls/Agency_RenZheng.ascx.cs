@@ -151,8 +151,7 @@ namespace GaltaVia.UserControls
 		/// </summary>
 		public bool NumExists(string num)
 		{
-			string strSQL = "select num from UserMain where num=" + Convert.ToInt32(Num.Text) + "";
-			return obj.IsExist(strSQL);
+			return obj.IsExist("select num from UserMain where num=" + Convert.ToInt32(Num.Text) + "");
 		}
         
 

@@ -48,7 +48,7 @@ namespace GaltaVia.UserControls
 		public string Getlink(string Address,string InfoID)
 		{
 			Address=Tool.GetStringFormat(Address,17);
-			return ("<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>");
+			return "<a  href=House_"+InfoID+".aspx target=_blank>"+HttpUtility.HtmlEncode(Address)+"</a>";
 		}
 	}
 }
